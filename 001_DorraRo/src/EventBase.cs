@@ -1,0 +1,129 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace DorraRo
+{
+    public class EventBase
+    {
+        /// <summary>
+        /// Starts at 0, which matches no EventType member until SetEventType is called.
+        /// </summary>
+        private EventType _eventID;
+
+        public EventType GetEventType()
+        {
+            return _eventID;
+        }
+
+        public void SetEventType(EventType type)
+        {
+            _eventID = type;
+        }
+
+        /// <summary>
+        /// Numbering starts at 1, so the default value 0 is never one of these kinds.
+        /// </summary>
+        public enum EventType
+        {
+            RRS = 1,
+
+            LP = 2,
+
+            TMP = 3,
+
+            RCP = 4,
+
+            TP = 5,
+
+            DTP = 6,
+
+            SYS = 7,
+
+            REPEATER_STATUS = 8       
+        }
+
+
+    }
+
+
+
+
+    public partial class ListenerBase : IDisposable
+    {
+        protected RENTANIXEventHandler _handler;
+        protected unsafe ListenerBaseAdapter* _adapter;
+
+        // 设置事件回调函数
+        public void SetEventHandler(RENTANIXEventHandler e)
+        {
+            _handler = e;
+        }
+
+        /// <summary>
+        /// _handler is invoked directly. Calling this before SetEventHandler throws
+        /// NullReferenceException.
+        /// </summary>
+        public void EventHandlerExcute(EventBase e)
+        {
+            _handler(e);
+        }
+
+        /// <summary>
+        /// Resources are released only when e is true. With false, nothing is cleaned up.
+        /// </summary>
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        {
+            if (e)
+            {
+                // Cleanup managed resources and unmanaged resources.
+                ReleaseResources();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    public class ServiceBase : ListenerBase
+    {
+
+
+        // 添加指向服务类自身的指针，进行方法调用
+        unsafe CServiceBase* _serviceBase;
+
+        // 命令打包助手类的指针
+        unsafe CCommandBuilder* _build;
+
+
+        /// <summary>
+        /// Stores the native service and builder pointers as given. Neither is checked for null.
+        /// </summary>
+        public unsafe ServiceBase(CServiceBase* serviceBase, CCommandBuilder* build)
+        {
+            bool initialized = false;
+            try
+            {
+                // 初始化指针
+                _serviceBase = serviceBase;
+                _build = build;
+
+                initialized = true;
+            }
+            finally
+            {
+                // Reached without initialized set only if an assignment threw. Base resources are
+                // then released before the exception propagates.
+                if (!initialized)
+                {
+                    // Dispose(true) is called to cleanup managed resources and unmanaged
+                    // resources in case excetion happened after(including) the allocation of
+                    // unmanaged resource.
+                    base.Dispose(true);
+                }
+            }
+        }
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace DorraRo
+{
+    /// <summary>
+    /// Empty base with no members.
+    /// </summary>
+    public class HRCP_OTAPReplyBase
+    {
+    }
+}

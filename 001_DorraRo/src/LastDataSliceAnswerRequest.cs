@@ -1,0 +1,14 @@
+using System;
+
+namespace DorraRo
+{
+    public class LastDataSliceAnswerRequest : CommandDataBase
+    {
+        /// <summary>
+        /// The result is a raw byte with no enum.
+        /// </summary>
+        public byte _result;
+
+        public UInt32 _senderID;
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+namespace DorraRo
+{
+    /// <summary>
+    /// Marker base with no members; XPTSiteDataListPayLoad is the subclass shown.
+    /// </summary>
+    public  class otapListPayLoad{      
+    }
+    public class XPTSiteDataListPayLoad : otapListPayLoad
+    {
+       public String _pSiteVoiceListAlias;
+       /// <summary>
+       /// Total and count are separate bytes, each 0-255; nothing here ties either one to
+       /// _plistContent.Length.
+       /// </summary>
+       public byte _ucChannelAliasTotal;
+       public byte _ucChannelAliasCount;
+       public stContent[] _plistContent;
+       public class stContent
+       {
+           public String _pChannelAlias;
+           public byte _ucChannelType;
+       }
+    }
+}
