@@ -27,4 +27,16 @@ namespace DorraRo
         /// </summary>
         public byte _count;
     }
+
+    public enum BroadcastStausConfigureOperation
+    {
+        CLOSE = 0,
+        OPEN = 1
+    }
+
+    public enum BroadcastStausConfigureTarget
+    {
+        TX_STATUS = 0,
+        RX_STATUS = 1
+    }
 }

@@ -9,6 +9,7 @@ namespace DorraRo
         /// PTT键
         /// </summary>
         PTT            = 3,
+        PTT2           = 4,
         /// <summary>
         /// 通道加键
         /// </summary>

@@ -51,4 +51,16 @@ namespace DorraRo
 	    public EnumTriggerTypeClr _TriggerType;
 	    public EnumSmartBatteryResultClr _Result;
     };
+
+    public enum EnumTriggerTypeClr
+    {
+        ONCE = 0,
+        PERIODIC = 1
+    }
+
+    public enum EnumSmartBatteryResultClr
+    {
+        SUCCESS = 0,
+        FAILURE = 1
+    }
 }

@@ -18,5 +18,10 @@ namespace DorraRo
         public CommonResult _result;
     };
 
-
+    public enum CallTargetCallType
+    {
+        PRIVATE = 0,
+        GROUP = 1,
+        ALL = 2
+    }
 }

@@ -3,6 +3,8 @@ using System.Runtime.InteropServices;
 
 namespace DorraRo
 {
+    public delegate void RENTANIXEventHandler(EventBase e);
+
     public class EventBase
     {
         /// <summary>
@@ -123,6 +125,34 @@ namespace DorraRo
                     base.Dispose(true);
                 }
             }
+        }
+
+        /// <summary>
+        /// Sets the handler and registers this service's listener with the engine. Registering
+        /// again only replaces the handler.
+        /// </summary>
+        public unsafe void Register(RENTANIXEventHandler handler)
+        {
+            SetEventHandler(handler);
+            if (_adapter == null)
+            {
+                _adapter = ListenerBaseAdapter.Create(this, _serviceBase);
+                _serviceBase->RegisterListener(_adapter);
+            }
+        }
+
+        public unsafe void SetTimeOut(int milliseconds, TimeoutType type)
+        {
+            _serviceBase->SetTimeOut(milliseconds, (int)type);
+        }
+
+        /// <summary>
+        /// Returns the request ID that the send status will carry, or -1 when the engine does not
+        /// accept the command.
+        /// </summary>
+        public unsafe int SendCommand(CommandDataBase data, OptionCode opcode, UInt32 channelID)
+        {
+            return _serviceBase->SendCommand(_build->Pack(data), (int)opcode, channelID);
         }
     }
 

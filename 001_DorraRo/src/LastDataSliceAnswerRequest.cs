@@ -10,5 +10,11 @@ namespace DorraRo
         public byte _result;
 
         public UInt32 _senderID;
+
+        public LastDataSliceAnswerRequest(byte result, UInt32 senderID)
+        {
+            _result = result;
+            _senderID = senderID;
+        }
     }
 }

@@ -43,4 +43,18 @@ namespace DorraRo
         public ConfigurationData[] _configurationDatas;
         public byte _count;
     }
+
+    public enum AirConfigCallType
+    {
+        PRIVATE = 0,
+        GROUP = 1,
+        ALL = 2
+    }
+
+    public enum ConfigType
+    {
+        ADD = 0,
+        MODIFY = 1,
+        DELETE = 2
+    }
 }

@@ -22,5 +22,9 @@ namespace DorraRo
         /// OB和电台之间PCM通道方向，PCM输出到空口
         /// </summary>
         OBDERICTION_OUTPUT_AIR = 0x00,
+        UP_TO_DOWN = 0x03,
+        SINK_TO_SOURCE = 0x04,
+        SOURCE_TO_SINK = 0x05,
+        MIX_CENTER = 0x06,
     }
 }

@@ -17,6 +17,13 @@ namespace DorraRo
         public byte _result;
 
         public UInt32 _senderID;
+
+        public DataSliceAnswerRequest(UInt16 blockNum, byte result, UInt32 senderID)
+        {
+            _blockNum = blockNum;
+            _result = result;
+            _senderID = senderID;
+        }
     }
 
     public class DataSliceTransmitData : StateBase
@@ -36,5 +43,12 @@ namespace DorraRo
         public byte[] _blockContent = null;
 
         public UInt32 _targetID = 0;
+
+        public DataSliceTransmitRequest(UInt16 blockNum, byte[] blockContent, UInt32 targetID)
+        {
+            _blockNum = blockNum;
+            _blockContent = blockContent;
+            _targetID = targetID;
+        }
     }
 }

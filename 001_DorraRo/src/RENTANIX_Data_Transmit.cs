@@ -7,6 +7,12 @@ namespace DorraRo
         public byte _result;
 
         public UInt32 _senderID;
+
+        public DataTransmitAnswerRequest(byte result, UInt32 senderID)
+        {
+            _result = result;
+            _senderID = senderID;
+        }
     }
 
     public class DataTransmitRequest : CommandDataBase
@@ -19,6 +25,13 @@ namespace DorraRo
         public string _fileName = null;
 
         public UInt32 _targetID;
+
+        public DataTransmitRequest(UInt16 fileSize, string fileName, UInt32 targetID)
+        {
+            _fileSize = fileSize;
+            _fileName = fileName;
+            _targetID = targetID;
+        }
     }
 
     /// <summary>

@@ -21,6 +21,12 @@ namespace DorraRo
 
         OBROUTE_OUTPUT_SPK = 2,                                                                       //喇叭输出
 
-        OBROUTE_RECIEVE_OUTPUT = 3                                                                    //接收并输出（单播呼叫或广播呼叫）
+        OBROUTE_RECIEVE_OUTPUT = 3,                                                                   //接收并输出（单播呼叫或广播呼叫）
+
+        ROUTE_PC_AXD = 4,
+
+        ROUTE_PC_UART = 5,
+
+        ROUTE_PC = 6
     }
 }

@@ -18,4 +18,9 @@ namespace DorraRo
     {
         public byte[] _reserved;
     }
+
+    public enum ChannelType
+    {
+        AA = 0
+    }
 }

@@ -3,6 +3,8 @@ using System.Runtime.InteropServices;
 
 namespace DorraRo
 {
+    public delegate void ADKRTPDataReceived(byte[] buffer, UInt32 channelID);
+
     public  class SoundController
     {
 
@@ -11,7 +13,7 @@ namespace DorraRo
         /// </summary>
         public static ADKRTPDataReceived _receiveFunction;
 
-        public unsafe void PlayChannelSound( UInt32 channelID, UInt32 voiceInputDevID, UInt32 voiceOutputDevID, int playflag)
+        public unsafe void PlayChannelSound( UInt32 channelID, UInt32 voiceInputDevID, UInt32 voiceOutputDevID, int playflag = 0)
         {
             // Always requests PCMU payload with a fixed 500. Callers cannot change either value.
             NativeModule.kl->PlayChannelSound(channelID, voiceInputDevID, voiceOutputDevID, playflag,
@@ -48,6 +50,12 @@ namespace DorraRo
         public unsafe void SetRTPDataReceivePort(UInt32 slot1IP, UInt16 solt1Port, UInt32 slot2IP, UInt16 solt2Port)
         {
             NativeModule.kl->SetRTPDataReceivePort(slot1IP, solt1Port, slot2IP, solt2Port);
+        }
+
+        public unsafe void SetRTPDataReceiveCallBackFun(ADKRTPDataReceived receiveFunction)
+        {
+            _receiveFunction = receiveFunction;
+            NativeModule.kl->SetRTPDataReceiveCallBack(receiveFunction);
         }
     }
 }

@@ -10,6 +10,7 @@ namespace DorraRo
 		/// </summary>
 		LEVEL = 0x00,
 		DB_VALUE = 0x01, 
-		ABANDON = 0x02
+		ABANDON = 0x02,
+		READ = 0x03
 	}
 }

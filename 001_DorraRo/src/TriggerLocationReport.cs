@@ -10,4 +10,12 @@ namespace DorraRo
 		/// </summary>
 		public ulong _timeRemaining;
 	}
+
+	/// <summary>
+	/// Base of the location reports that carry a GPS fix.
+	/// </summary>
+	public class GPSDataReport : StateBase
+	{
+		public GPSData _gpsData;
+	}
 }

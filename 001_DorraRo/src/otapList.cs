@@ -1,11 +1,6 @@
 using System;
 namespace DorraRo
 {
-    /// <summary>
-    /// Marker base with no members; XPTSiteDataListPayLoad is the subclass shown.
-    /// </summary>
-    public  class otapListPayLoad{      
-    }
     public class XPTSiteDataListPayLoad : otapListPayLoad
     {
        public String _pSiteVoiceListAlias;
