@@ -84,7 +84,7 @@ namespace DataTransfer
             public uint ip { get; set; }
             public uint deviceID { get; set; }
             public uint soltID { get; set; }
-            public ChannelType channelType { get;set;}
+            public ChannelChangedReport.ChannelType channelType { get;set;}
             public bool isPlaySound { get; set; }
         }
 
@@ -111,6 +111,8 @@ namespace DataTransfer
             AdaptWindow();
 
             Init();
+
+            CreateRENTANIXLog();
 
             //获取xml文件中的目标ID
             XMLControl.CreateXMLConfiguration(SomeMethods.RadioInfoXmlPath);
@@ -279,7 +281,7 @@ namespace DataTransfer
         {
             _rentanix.Initialize();
 
-            ServiceBase dTPService = _rentanix.GetService(ServiceType.DataTransferService);
+            ServiceBase dTPService = _rentanix.GetService(ServiceType.DTP);
             if (dTPService != null)
             {
                 try
@@ -287,8 +289,8 @@ namespace DataTransfer
                     dTPService.Register(new RENTANIXEventHandler(EventHander_DTP));
                     // First and later packages each get 15000 ms before the service reports a
                     // timeout.
-                    dTPService.SetTimeOut(15000, TimeoutType.TimeoutType_FirstPackage);
-                    dTPService.SetTimeOut(15000, TimeoutType.TimeoutType_OtherPackage);
+                    dTPService.SetTimeOut(15000, TimeoutType.RECEIVE_STATUS_FROM_DISPATCHER_STATION);
+                    dTPService.SetTimeOut(15000, TimeoutType.RECEIVE_ACK_FROM_TARGET_RADIO);
                    
                 }
                 catch (Exception ex)
@@ -296,7 +298,7 @@ namespace DataTransfer
                 }
             }
 
-            ServiceBase _sysService = _rentanix.GetService(ServiceType.SystemService);
+            ServiceBase _sysService = _rentanix.GetService(ServiceType.SYSTEM);
             if (_sysService != null)
             {
                 try
@@ -417,7 +419,7 @@ namespace DataTransfer
                                 // A Response here reports the result of our own
                                 // DTP_TRANSMIT_REQUEST. Any non-zero result closes the
                                 // "connecting" window and marks the new log row as failed.
-                                if (serviceEvent._msgType == ServiceEvent.MessageType.Response)              //2008XX,无人应答处理
+                                if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)              //2008XX,无人应答处理
                                 {
                                     if (serviceEvent._eventData._result != 0)
                                     {
@@ -433,7 +435,7 @@ namespace DataTransfer
                                        );
                                     }
                                 }
-                                else if (serviceEvent._msgType == ServiceEvent.MessageType.Indication)      //2008XX,接收到请求指示，界面显示
+                                else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)      //2008XX,接收到请求指示，界面显示
                                 {
                                     // The peer ID shown is the low 24 bits of the remote IP. For
                                     // example, remote IP 0x0A00007B is shown as 123.
@@ -486,7 +488,7 @@ namespace DataTransfer
                                                 if (saveDialog.ShowDialog() != true)                             //存储对话框弹出处理，中途取消发送
                                                 {
                                                     var answer = new DataTransmitAnswerRequest(1, serviceEvent._remoteIP);//2008XX  传送应答,长度和请求不一样？
-                                                    _rentanix.GetService(ServiceType.DataTransferService).SendCommand(answer, OptionCode.DTP_ANSWER, serviceEvent._channelID);
+                                                    _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                                     _IsTransmit = false;
                                                     _RadioCount = 0;
@@ -511,7 +513,7 @@ namespace DataTransfer
                                                     (File.Exists(_filepath) && MessageBoxResult.No == MessageBox.Show("File already exists,whether overwrite?", "DataTransfer", MessageBoxButton.YesNo, MessageBoxImage.Question)))
                                                 {
                                                     DataTransmitAnswerRequest answer = new DataTransmitAnswerRequest(1, serviceEvent._remoteIP);//2008XX  传送应答,长度和请求不一样？
-                                                    _rentanix.GetService(ServiceType.DataTransferService).SendCommand(answer, OptionCode.DTP_ANSWER, serviceEvent._channelID);
+                                                    _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                                     _IsTransmit = false;
                                                     _RadioCount = 0;
@@ -534,7 +536,7 @@ namespace DataTransfer
                                             // Answer code 0 accepts the request. The refusal paths
                                             // in this method send code 1.
                                             DataTransmitAnswerRequest _answer = new DataTransmitAnswerRequest(0, serviceEvent._remoteIP);//2008XX  传送应答,长度和请求不一样？
-                                            _rentanix.GetService(ServiceType.DataTransferService).SendCommand(_answer, OptionCode.DTP_ANSWER, serviceEvent._channelID);
+                                            _rentanix.GetService(ServiceType.DTP).SendCommand(_answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                             _datetime = DateTime.Now;
                                             _IsStart = false;
@@ -585,7 +587,7 @@ namespace DataTransfer
                                     else                                                                      //2008XX，应答消息，不继续传输
                                     {
                                         DataTransmitAnswerRequest answer = new DataTransmitAnswerRequest(1, serviceEvent._remoteIP);//2008XX  传送应答,长度和请求不一样？
-                                        _rentanix.GetService(ServiceType.DataTransferService).SendCommand(answer, OptionCode.DTP_ANSWER, serviceEvent._channelID);
+                                        _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                         _IsTransmit = false;
                                         _RadioCount = 0;
@@ -597,8 +599,8 @@ namespace DataTransfer
 
                     // On the receiving side, a Response reports whether our DTP_ANSWER was
                     // delivered. On the sending side, an Indication carries the peer's decision.
-                    case OptionCode.DTP_ANSWER:                                                     //本端回复
-                        if (serviceEvent._msgType == ServiceEvent.MessageType.Response)             //2008XX,超过时延，发送无回复，应答消息处理
+                    case OptionCode.DTP_TRANSMIT_ANSWER:                                                     //本端回复
+                        if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)             //2008XX,超过时延，发送无回复，应答消息处理
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
@@ -615,7 +617,7 @@ namespace DataTransfer
                                 _IsTransmit = false;
                             }
                         }
-                        else if (serviceEvent._msgType == ServiceEvent.MessageType.Indication)     //2008XX，接收应答消息，结果判断处理
+                        else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)     //2008XX，接收应答消息，结果判断处理
                         {
                             // Result codes from the peer: 0x01 means it refused and 253 shows the
                             // connect-station message. Any other non-zero value is treated as a
@@ -681,13 +683,13 @@ namespace DataTransfer
                                 Receiver_Readbyte = Receiver_Readbyte + 448;
 
                                 DataSliceTransmitRequest transmit = new DataSliceTransmitRequest(0, readBytes, serviceEvent._remoteIP);
-                                _rentanix.GetService(ServiceType.DataTransferService).SendCommand(transmit, OptionCode.DTP_SLICE_TRANSMIT_REQUEST, serviceEvent._channelID);
+                                _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_SLICE_TRANSMIT_REQUEST, serviceEvent._channelID);
                             }
                         }
                         break;
 
                     case OptionCode.DTP_SLICE_TRANSMIT_REQUEST:                                                                            //接收第一个slice数据包
-                        if (serviceEvent._msgType == ServiceEvent.MessageType.Response)                                                    //发送slice超时处理
+                        if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)                                                    //发送slice超时处理
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
@@ -701,7 +703,7 @@ namespace DataTransfer
                                 System.Windows.MessageBox.Show("Send DTP_SLICE_TARNSMIT_REQUEST Fail!", "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Hand);
                             }
                         }
-                        else if (serviceEvent._msgType == ServiceEvent.MessageType.Indication)                                              //接收过程处理
+                        else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)                                              //接收过程处理
                         {
                             // _IsReceiveStop is set by clicking the Result button of the running
                             // receive row. It takes effect when the next slice arrives, and that
@@ -748,7 +750,7 @@ namespace DataTransfer
                                     // The slice is acknowledged before it is written to disk. The
                                     // peer sends the next slice only after receiving this answer.
                                     DataSliceAnswerRequest answer = new DataSliceAnswerRequest(recvEvent._blockNum, 0, serviceEvent._remoteIP);
-                                    _rentanix.GetService(ServiceType.DataTransferService).SendCommand(answer, OptionCode.DTP_SLICE_TRANSMIT_ANSWER, serviceEvent._channelID);
+                                    _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_SLICE_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                     _fileStreamSave.Write(recvEvent._content, 0, 448);
                                     Receiver_Readbyte = Receiver_Readbyte + recvEvent._content.Length;
@@ -792,7 +794,7 @@ namespace DataTransfer
                         break;
 
                     case OptionCode.DTP_SLICE_TRANSMIT_ANSWER:                                                                       //发送端收到应答消息接着发送
-                        if (serviceEvent._msgType == ServiceEvent.MessageType.Response)                                              //超时重发处理
+                        if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)                                              //超时重发处理
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
@@ -808,7 +810,7 @@ namespace DataTransfer
                                 _IsTransmit = false;
                             }
                         }
-                        else if (serviceEvent._msgType == ServiceEvent.MessageType.Indication)                                       //收到应答消息，继续发送
+                        else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)                                       //收到应答消息，继续发送
                         {
                             // _IsSendStop is set by clicking the Result button of the running send
                             // row. Sending stops at the next acknowledgement, and no further slice
@@ -870,7 +872,7 @@ namespace DataTransfer
                                       );
 
                                         LastDataSliceRequest lastDataSliceRequest = new LastDataSliceRequest(serviceEvent._remoteIP);
-                                        _rentanix.GetService(ServiceType.DataTransferService).SendCommand(lastDataSliceRequest, OptionCode.DTP_LAST_SLICE_REQUEST, serviceEvent._channelID);
+                                        _rentanix.GetService(ServiceType.DTP).SendCommand(lastDataSliceRequest, OptionCode.DTP_LAST_SLICE_REQUEST, serviceEvent._channelID);
                                     }
                                     else                                                                                //未读取结束，发送下一个数据包
                                     {
@@ -897,7 +899,7 @@ namespace DataTransfer
                                         );
 
                                         DataSliceTransmitRequest transmit = new DataSliceTransmitRequest(blockNum, readBytes, serviceEvent._remoteIP);
-                                        _rentanix.GetService(ServiceType.DataTransferService).SendCommand(transmit, OptionCode.DTP_SLICE_TRANSMIT_REQUEST, serviceEvent._channelID);
+                                        _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_SLICE_TRANSMIT_REQUEST, serviceEvent._channelID);
                                     }
                                 }
                             }
@@ -907,7 +909,7 @@ namespace DataTransfer
                     case OptionCode.DTP_LAST_SLICE_REQUEST:                                                                       //发送到最后一个数据包
                         // Even if delivering the last-slice request fails, all data slices were
                         // already acknowledged, so the row is still marked as a success.
-                        if (serviceEvent._msgType == ServiceEvent.MessageType.Response)                                           //超时处理答应文件传输成功
+                        if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)                                           //超时处理答应文件传输成功
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
@@ -921,7 +923,7 @@ namespace DataTransfer
                                 System.Windows.MessageBox.Show("Last Package Send Fail, But the file has been transmited successfully!", "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             }
                         }
-                        else if (serviceEvent._msgType == ServiceEvent.MessageType.Indication)                                    //接收到最后一个数据包
+                        else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)                                    //接收到最后一个数据包
                         {
                             // Receiving the last-slice request completes the receive. Both timers
                             // are stopped and the save stream is closed before the final answer is
@@ -934,7 +936,7 @@ namespace DataTransfer
                             _IsTransmit = false;
 
                             LastDataSliceAnswerRequest lastDataSliceAnswerRequest = new LastDataSliceAnswerRequest(0, serviceEvent._remoteIP);
-                            _rentanix.GetService(ServiceType.DataTransferService).SendCommand(lastDataSliceAnswerRequest, OptionCode.DTP_LAST_SLICE_ANSWER, serviceEvent._channelID);
+                            _rentanix.GetService(ServiceType.DTP).SendCommand(lastDataSliceAnswerRequest, OptionCode.DTP_LAST_SLICE_ANSWER, serviceEvent._channelID);
 
                             Dispatcher.Invoke(DispatcherPriority.Normal,
                                  new Action(() =>
@@ -947,7 +949,7 @@ namespace DataTransfer
                         break;
 
                     case OptionCode.DTP_LAST_SLICE_ANSWER:                                                                      //效验整个数据包，完整性处理
-                        if (serviceEvent._msgType == ServiceEvent.MessageType.Response)                                         //答应超时
+                        if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)                                         //答应超时
                         {
                             Temp = 0;
                             _IsTransmit = false;
@@ -957,7 +959,7 @@ namespace DataTransfer
                                 System.Windows.MessageBox.Show("Last Answer failed!", "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             }
                         }
-                        else if (serviceEvent._msgType == ServiceEvent.MessageType.Indication)                                   //收到完整效验请求
+                        else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)                                   //收到完整效验请求
                         {
                             Temp = 0;
                             SendReceive_Success();
@@ -1138,7 +1140,7 @@ namespace DataTransfer
                     // The target radio ID is sent as a number. The text box only allows digits in
                     // the range set by LimitTextBoxInput.
                     DataTransmitRequest transmit = new DataTransmitRequest((ushort)fileSize, path.Substring(path.LastIndexOf('\\') + 1), Convert.ToUInt32(textbox_TargetID.Text));
-                    requestID = _rentanix.GetService(ServiceType.DataTransferService).SendCommand(transmit, OptionCode.DTP_TRANSMIT_REQUEST, _channelList[0].channelID);
+                    requestID = _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_TRANSMIT_REQUEST, _channelList[0].channelID);
 
                     // Kept open for the whole send. Slices are read from it one acknowledgement at
                     // a time, and the end-of-transfer branches close it.
@@ -1411,7 +1413,7 @@ namespace DataTransfer
 
                     // Size in KB here is bytes / 1024 + 1. Example: 2048 bytes → 3.
                     DataTransmitRequest transmit = new DataTransmitRequest((ushort)(fileBytes.Length / 1024 + 1), path.Substring(path.LastIndexOf('\\') + 1), Convert.ToUInt32(RadioControlLogList[Data_GridDTP.SelectedIndex]._targetID));
-                    _rentanix.GetService(ServiceType.DataTransferService).SendCommand(transmit, OptionCode.DTP_TRANSMIT_REQUEST, _channelList[0].channelID);
+                    _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_TRANSMIT_REQUEST, _channelList[0].channelID);
 
                     _fileSteramOpen = File.Open(path, FileMode.Open);
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.Text;
 using System.Windows;
 using System.IO;
-using GifImageControlLib;
 using System.Windows.Media;
 
 namespace DataTransfer.src
