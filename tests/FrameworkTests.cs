@@ -115,6 +115,21 @@ namespace Tests
         }
 
         [Fact]
+        public void TextMessage_OnTheTmpService_GetsItsRequestIDAndSendStatus()
+        {
+            BlockingCollection<ServiceEvent> tmp = new BlockingCollection<ServiceEvent>();
+            ServiceBase service = _rentanix.GetService(ServiceType.TMP);
+            service.Register(e => tmp.Add((ServiceEvent)e));
+
+            int requestID = service.SendCommand(new TextMessageRequest { _targetID = 1002, _msg = "hello" }, OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST, 1);
+
+            ServiceEvent status = Next(tmp);
+            Assert.Equal((uint)requestID, status._requestID);
+            Assert.Equal(OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST, status._opcode);
+            Assert.Equal(ServiceEvent.MessageType.SEND_STATUS, status._msgType);
+        }
+
+        [Fact]
         public void ChannelCalls_ReachTheEngine()
         {
             _rentanix.SetHeardBeatInterval(1, 30);

@@ -196,12 +196,12 @@ namespace TMS
         private int _index_num = 0;
 
         /// <summary>
-        /// rx_status.process == RENTANIXCoreEngine.ProcessType.CALL_ESTABLISHMENT
+        /// rx_status.process == RENTANIXCoreEngine.ProcessType.VOICE_TX_OR_RX
         /// </summary>
         private bool _isCalling = false;
 
         /// <summary>
-        /// remoteReport._process == RENTANIXCoreEngine.ProcessType.CALL_ESTABLISHMENT
+        /// remoteReport._process == RENTANIXCoreEngine.ProcessType.VOICE_TX_OR_RX
         /// </summary>
         private bool _isMessaging = false;
 
@@ -402,13 +402,13 @@ namespace TMS
                 _rentanix.Initialize();
                 CreateRENTANIXLog();
                 //Get the TMS Service object
-                ServiceBase service = _rentanix.GetService(ServiceType.TMS);
+                ServiceBase service = _rentanix.GetService(ServiceType.TMP);
                 if (service != null)
                 {
                     //Register the event function
                     service.Register(new RENTANIXEventHandler(EventHandler_TMS));
-                    service.SetTimeOut(20 * 1000, TimeoutType.MSG_REQUEST_TIMEOUT);
-                    service.SetTimeOut(20 * 1000, TimeoutType.DATA_TRANSMIT_TIMEOUT);
+                    service.SetTimeOut(20 * 1000, TimeoutType.RECEIVE_STATUS_FROM_DISPATCHER_STATION);
+                    service.SetTimeOut(20 * 1000, TimeoutType.RECEIVE_ACK_FROM_TARGET_RADIO);
                 }
                 //Get the RCP service
                 service = _rentanix.GetService(ServiceType.RCP);
@@ -416,8 +416,8 @@ namespace TMS
                 {
                     //Register the event function
                     service.Register(new RENTANIXEventHandler(EventHandler_RCP));
-                    service.SetTimeOut(15 * 1000, TimeoutType.MSG_REQUEST_TIMEOUT);
-                    service.SetTimeOut(15 * 1000, TimeoutType.DATA_TRANSMIT_TIMEOUT);
+                    service.SetTimeOut(15 * 1000, TimeoutType.RECEIVE_STATUS_FROM_DISPATCHER_STATION);
+                    service.SetTimeOut(15 * 1000, TimeoutType.RECEIVE_ACK_FROM_TARGET_RADIO);
                 }
                 //Get the System service
                 service = _rentanix.GetService(ServiceType.SYSTEM);
@@ -563,9 +563,9 @@ namespace TMS
                 switch (opcode)
                 {
                     //Received private and group messages
-                    case OptionCode.TMS_MSG_REQUEST:
+                    case OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST:
                     case OptionCode.TMS_LARGE_MSG_REQUEST:
-                    case OptionCode.TMS_GRP_MSG_REQUEST:
+                    case OptionCode.TMP_GROUP_REQUEST:
                     case OptionCode.TMS_GRP_LARGE_MSG_REQUEST:
                     case OptionCode.TMS_MSG_RECVED:
                     case OptionCode.TMS_MSG_FULL_RECVED:
@@ -576,9 +576,9 @@ namespace TMS
                             break;
                         }
                     //Confirmation of sent messages
-                    case OptionCode.TMS_MSG_RECVED_CONFORIMATION:
+                    case OptionCode.TMP_PRIVATE_ANSWER:
                     case OptionCode.TMS_LARGE_MSG_RECVED_CONFORIMATION:
-                    case OptionCode.TMS_GRP_MSG_RECVED_CONFORIMATION:
+                    case OptionCode.TMP_GROUP_ANSWER:
                     case OptionCode.TMS_GRP_LARGE_MSG_RECVED_CONFORIMATION:
                         {
                             ReceiveMessageACK(serviceEvent);
@@ -616,7 +616,7 @@ namespace TMS
                     case OptionCode.RCP_BUTTON_OPERATION_NTFY:       //PTT
                     // A successful call request ACK, or a button notification, presses PTT. This
                     // is what keys the radio after RCP_CALL_REQUEST.
-                    case OptionCode.RCP_CALL_REQUEST_ACK:
+                    case OptionCode.RCP_CALL_REQUEST_ANSWER:
                         {
                             if (serviceEvent._eventData._result == 0)
                             {
@@ -638,7 +638,7 @@ namespace TMS
 
                             break;
                         }
-                    case OptionCode.RCP_DIGITAL_VOICE_ROUTING_SWITCH_ACK:     //RCP_DIGITAL_VOICE_ROUTING_SWITCH_ACK
+                    case OptionCode.RCP_DigitalVoiceRoutingSwitchACK:     //RCP_DIGITAL_VOICE_ROUTING_SWITCH_ACK
                         {
                             this.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
                             {
@@ -655,7 +655,7 @@ namespace TMS
                             }));
                             break;
                         }
-                    case OptionCode.RCP_BROADCAST_TRANSMIT_STATE_NTFY:   //Call status information events
+                    case OptionCode.RCP_TX_STATUS_REPORT:   //Call status information events
                         {
                             BroadcastTransmitStateReport state = serviceEvent._eventData as BroadcastTransmitStateReport;
                             if (state == null)
@@ -665,7 +665,7 @@ namespace TMS
                             OutgoingCallHandler(state, serviceEvent);
                             break;
                         }
-                    case OptionCode.RCP_BROADCAST_RECEIVED_STATE_NTFY:
+                    case OptionCode.RCP_RX_STATUS_REPORT:
                         {
                             BroadcastReceivedStateReport rx_status = serviceEvent._eventData as BroadcastReceivedStateReport;
                             if (rx_status == null)
@@ -834,7 +834,7 @@ namespace TMS
                     int remoteIP = ((int)serviceEvent._remoteIP & 0x00ffffff);
                     // A timeout releases the PTT locally. _callEnd is set so the next
                     // establishment starts a fresh talk timer.
-                    if (state._processType == ProcessType.CALL_TIME_OUT)
+                    if (state._processType == ProcessType.TOT)
                     {
                         if (_connectionType == ConnectionType.UART_TO_IP)
                         {
@@ -846,7 +846,7 @@ namespace TMS
                         }
                         _callEnd = true;
                     }
-                    if (state._processType == ProcessType.HANGTIME)
+                    if (state._processType == ProcessType.HANG_TIME)
                     {
                         _hangTime = true;
                         _callEnd = false;
@@ -857,7 +857,7 @@ namespace TMS
                             this.btnSendTMS.IsEnabled = false;
                         }
                     }
-                    if (state._processType == ProcessType.CALL_ESTABLISHMENT)
+                    if (state._processType == ProcessType.VOICE_TX_OR_RX)
                     {
                         this._isCalling = true;
                         //Play the sound 
@@ -932,7 +932,7 @@ namespace TMS
                             }
                             this.ChangeCallImageStatu(IMAGE_PDT_GROUP_OUT);
                         }
-                        if (state._callType == CallType.ALLCALL)
+                        if (state._callType == CallType.ALL)
                         {
                             this.ChangeCallImageStatu(IMAGE_ALLCALL_PDT_OUT);
                             this.labelCallNum.Content = "All";
@@ -941,7 +941,7 @@ namespace TMS
                         }
 
                     }
-                    if (state._processType == ProcessType.RELEASE)
+                    if (state._processType == ProcessType.CALL_END)
                     {
                         this.labelCallTip.Content = "Call End";
                         this._isCalling = false;
@@ -996,7 +996,7 @@ namespace TMS
                     tabControl1.SelectedIndex = 1;
                     int remoteIP = ((int)serviceEvent._remoteIP & 0x00ffffff);
                     int localIP = ((int)serviceEvent._localIP & 0x00ffffff);
-                    if (rx_status._process == ProcessType.HANGTIME)
+                    if (rx_status._process == ProcessType.HANG_TIME)
                     {
                         btnPTTCall.IsEnabled = true;
                         this._isCalling = true;
@@ -1008,7 +1008,7 @@ namespace TMS
                         _callEnd = false;
                         this.labelCallTip.Content = "Hang time";
                     }
-                    if (rx_status._process == ProcessType.CALL_ESTABLISHMENT)
+                    if (rx_status._process == ProcessType.VOICE_TX_OR_RX)
                     {
                         btnPTTCall.IsEnabled = false;
                         this._isCalling = true;
@@ -1082,7 +1082,7 @@ namespace TMS
                             this.callBack.Contact =this.labelCallNum.Content.ToString();
                             this.ChangeCallImageStatu(IMAGE_PDT_GROUP_IN);
                         }
-                        if (rx_status._callType == CallType.ALLCALL)
+                        if (rx_status._callType == CallType.ALL)
                         {
                             this.ChangeCallImageStatu(IMAGE_ALLCALL_PDT_IN);
                             this._callInfo.CallType = "All Call";
@@ -1090,7 +1090,7 @@ namespace TMS
                         }
                     }
 
-                    if (rx_status._process == ProcessType.RELEASE)
+                    if (rx_status._process == ProcessType.CALL_END)
                     {
                         this._callEnd = true;
                         this._isCalling = false;
@@ -1110,7 +1110,7 @@ namespace TMS
                         {
                             this.ChangeCallImageStatu(IMAGE_GROUP_END);
                         }
-                        if (rx_status._callType == CallType.ALLCALL)
+                        if (rx_status._callType == CallType.ALL)
                         {
                             this.ChangeCallImageStatu(IMAGE_ALL_END);
                         }
@@ -1136,7 +1136,7 @@ namespace TMS
             tabControl1.SelectedIndex = 1;
             int remoteIP = ((int)serviceEvent._remoteIP & 0x00ffffff);
             int localIP = ((int)serviceEvent._localIP & 0x00ffffff);
-            if (processType == ProcessType.HANGTIME)
+            if (processType == ProcessType.HANG_TIME)
             {
                 btnPTTCall.IsEnabled = true;
                 this._isCalling = true;
@@ -1148,7 +1148,7 @@ namespace TMS
                     this.btnSendTMS.IsEnabled = false;
                 }
             }
-            if (processType == ProcessType.CALL_ESTABLISHMENT)
+            if (processType == ProcessType.VOICE_TX_OR_RX)
             {
                 this._isCalling = true;
                 //Play the sound 
@@ -1212,14 +1212,14 @@ namespace TMS
                         this._callInfo.Contact = this.labelCallNum.Content.ToString();
                     }
                 }
-                if (callType == CallType.ALLCALL)
+                if (callType == CallType.ALL)
                 {
                     this.ChangeCallImageStatu(IMAGE_ALLCALL_PDT_IN);
                     this._callInfo.CallType = "All Call";
                     this._callInfo.Contact = "All";
                 }
             }
-            if (processType == ProcessType.RELEASE)
+            if (processType == ProcessType.CALL_END)
             {
                 this._callEnd = true;
                 this._isCalling = false;
@@ -1239,7 +1239,7 @@ namespace TMS
                 {
                     this.ChangeCallImageStatu(IMAGE_GROUP_END);
                 }
-                if (callType == CallType.ALLCALL)
+                if (callType == CallType.ALL)
                 {
                     this.ChangeCallImageStatu(IMAGE_ALL_END);
                 }
@@ -1523,16 +1523,16 @@ namespace TMS
                 tmRequest._targetID = (uint)(message.ContactID);
                 if (message.MessageType == MessageType.Private_Message)
                 {
-                    optionCode = DorraRo.OptionCode.TMS_MSG_REQUEST;
+                    optionCode = DorraRo.OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST;
                 }
                 else
                 {
-                    optionCode = DorraRo.OptionCode.TMS_GRP_MSG_REQUEST;
+                    optionCode = DorraRo.OptionCode.TMP_GROUP_REQUEST;
                 }
 
                 // Returns -1 when the request is not accepted. In that case the message stays in
                 // _timerMessageList, and a timed message is retried on the next tick.
-                int requestID = _rentanix.GetService(DorraRo.ServiceType.TMS).SendCommand(tmRequest, optionCode, _dispatchStationID);
+                int requestID = _rentanix.GetService(DorraRo.ServiceType.TMP).SendCommand(tmRequest, optionCode, _dispatchStationID);
 
                 if (requestID == -1)
                 {
@@ -1792,12 +1792,13 @@ namespace TMS
             code = opcode;
             switch (code)
             {
+                case DorraRo.OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST:
                 case DorraRo.OptionCode.TMS_MSG_RECVED:
                     {
                         return MessageType.Private_Message;
                     }
 
-                case DorraRo.OptionCode.TMS_GRP_MSG_REQUEST:
+                case DorraRo.OptionCode.TMP_GROUP_REQUEST:
                 case DorraRo.OptionCode.TMS_GRP_MSG_RECVED:
                     {
                         return MessageType.Group_Message;
@@ -2161,7 +2162,7 @@ namespace TMS
                         if (RadioBtnAllCall.IsChecked == true)
                         {
                             selectIndex = 0;
-                            callType = CallType.ALLCALL;
+                            callType = CallType.ALL;
                         }
                         else if (RadioBtnPrivateMsg.IsChecked == true)
                         {
@@ -2353,9 +2354,9 @@ namespace TMS
         private void ConfigPCMU()
         {
             ConfigRTPTypeRequest msg_1 = new ConfigRTPTypeRequest();
-            msg_1._configtype = ConfigRTPTypeEnum.RTPTYPE_PCMU;
+            msg_1._configtype = ConfigRTPTypeEnum.RTP_PCMU;
 
-            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg_1, DorraRo.OptionCode.RCP_CONFIG_RTP_TYPE_REQUEST, _dispatchStationID);
+            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg_1, DorraRo.OptionCode.RCP_CONFIG_RTPTYPE_REQUEST, _dispatchStationID);
             Console.WriteLine(DateTime.Now.ToString() + "    ConfigPCMU:  " + testNum);
 
         }
@@ -2397,7 +2398,7 @@ namespace TMS
                     msg._route = OB_ROUTE.ROUTE_PC;
                     break;
             }
-            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg, DorraRo.OptionCode.RCP_DIGITAL_VOICE_ROUTING_SWITCH_REQUEST, _dispatchStationID);
+            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg, DorraRo.OptionCode.RCP_DigitalVoiceRoutingSwitchRequest, _dispatchStationID);
 
             Console.WriteLine(DateTime.Now.ToString() + "    InitUartToIPChannel() requestID:  " + testNum);
         }

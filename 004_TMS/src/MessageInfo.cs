@@ -2,6 +2,13 @@ using System;
 
 namespace TMS
 {
+    public enum MessageType
+    {
+        Private_Message,
+        Group_Message,
+        Unknown
+    }
+
     /// <summary>
     /// One message record for display and sending, combining its time, sender, target contact,
     /// text, type and result.
