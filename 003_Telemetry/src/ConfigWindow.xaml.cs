@@ -1,4 +1,5 @@
 using Telemetry.src;
+using DataTransfer.src;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -50,7 +51,7 @@ namespace Telemetry
                 // An empty TelemetryLogPath falls back to TelemetryLog.csv under SetupPath.
                 if (MailConfig.SaveLogFilePath == "")
                 {
-                    MailConfig.SaveLogFilePath = UtilTools.SetupPath + "TelemetryLog.csv";
+                    MailConfig.SaveLogFilePath = SomeMethods.SetupPath + "TelemetryLog.csv";
                 }
                 this.textBoxLogSavePath.Text = MailConfig.SaveLogFilePath;
 
@@ -72,7 +73,7 @@ namespace Telemetry
             }
             catch (Exception e)
             {
-                UtilTools.WriiteErrorLog(this.Name + ".ConfigWindow()    " + e.ToString());
+                SomeMethods.WriiteErrorLog(this.Name + ".ConfigWindow()    " + e.ToString());
             }
         }
 
@@ -88,7 +89,7 @@ namespace Telemetry
                 // static configs as they were last accepted with OK.
                 if (!isLoadCommonPortConfig)
                 {
-                    using (StreamReader sr = new StreamReader(UtilTools.SetupPath + "RENTANIXCore.ini"))
+                    using (StreamReader sr = new StreamReader(SomeMethods.SetupPath + "RENTANIXCore.ini"))
                     {
                         string line = "";
                         while ((line = sr.ReadLine()) != null)
@@ -123,7 +124,7 @@ namespace Telemetry
             }
             catch (Exception e)
             {
-                UtilTools.WriiteErrorLog(this.Name + ".LoadPortConfiguragion()    " + e.ToString());
+                SomeMethods.WriiteErrorLog(this.Name + ".LoadPortConfiguragion()    " + e.ToString());
             }
         }
 
@@ -213,7 +214,7 @@ namespace Telemetry
             {
                 if (!isLoadMailConfig)
                 {
-                    using (StreamReader sr = new StreamReader(UtilTools.SetupPath + "MailConfiguration.ini"))
+                    using (StreamReader sr = new StreamReader(SomeMethods.SetupPath + "MailConfiguration.ini"))
                     {
                         string line = "";
                         while ((line = sr.ReadLine()) != null)
@@ -238,7 +239,7 @@ namespace Telemetry
             }
             catch (Exception e)
             {
-                UtilTools.WriiteErrorLog(this.Name + ".LoadMailConfiguragion()    " + e.ToString());
+                SomeMethods.WriiteErrorLog(this.Name + ".LoadMailConfiguragion()    " + e.ToString());
             }
         }
         /// <summary>
@@ -355,7 +356,7 @@ namespace Telemetry
             }
             catch (Exception ex)
             {
-                UtilTools.WriiteErrorLog(this.Name + ".btnOK_Click()    " + ex.ToString());
+                SomeMethods.WriiteErrorLog(this.Name + ".btnOK_Click()    " + ex.ToString());
             }
         }
 
@@ -395,7 +396,7 @@ namespace Telemetry
             {
                 // Only keys already in the file are rewritten. Other lines keep their text and
                 // position, and a port key missing from the file is not added.
-                string[] allLines = File.ReadAllLines(UtilTools.SetupPath + "RENTANIXCore.ini", Encoding.Default);
+                string[] allLines = File.ReadAllLines(SomeMethods.SetupPath + "RENTANIXCore.ini", Encoding.Default);
                 for (int i = 0; i < allLines.Length; i++)
                 {
                     if (allLines[i] != null && allLines[i].Contains('='))
@@ -409,11 +410,11 @@ namespace Telemetry
                 }
                 // The lines are rejoined with CRLF and no trailing line break.
                 string output = string.Join("\r\n", allLines);
-                File.WriteAllText(UtilTools.SetupPath + "RENTANIXCore.ini", output);
+                File.WriteAllText(SomeMethods.SetupPath + "RENTANIXCore.ini", output);
             }
             catch (Exception e)
             {
-                UtilTools.WriiteErrorLog(this.Name + ".WritePortConfiguragion()    " + e.ToString());
+                SomeMethods.WriiteErrorLog(this.Name + ".WritePortConfiguragion()    " + e.ToString());
             }
         }
 
@@ -504,7 +505,7 @@ namespace Telemetry
                 // The whole file is replaced by these eleven keys in fixed order, and any other
                 // key in it is dropped. A value holding a line break would be read back as
                 // separate lines.
-                using (StreamWriter sw = new StreamWriter(UtilTools.SetupPath + "MailConfiguration.ini"))
+                using (StreamWriter sw = new StreamWriter(SomeMethods.SetupPath + "MailConfiguration.ini"))
                 {
                     sw.WriteLine("TelemetryLogPath=" + _copyMailConfig.SaveLogFilePath);
                     sw.WriteLine("MailServer=" + _copyMailConfig.MailServer);
@@ -521,7 +522,7 @@ namespace Telemetry
             }
             catch (Exception e)
             {
-                UtilTools.WriiteErrorLog(this.Name + ".WriteMailConfiguragion()    " + e.ToString());
+                SomeMethods.WriiteErrorLog(this.Name + ".WriteMailConfiguragion()    " + e.ToString());
             }
         }
         /// <summary>

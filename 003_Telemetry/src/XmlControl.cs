@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using System.IO;
 
 using Telemetry.src;
+using DataTransfer.src;
 namespace Telemetry.src
 {
     public class XmlControl
@@ -141,7 +142,7 @@ namespace Telemetry.src
             {
                 // Any parse or cast failure stops the load at that point. Entries already added to
                 // the lists stay there.
-                UtilTools.WriiteErrorLog("LoadXmlData(string xmlPath)    " + ex);
+                SomeMethods.WriiteErrorLog("LoadXmlData(string xmlPath)    " + ex);
             }
         }
 
@@ -218,7 +219,7 @@ namespace Telemetry.src
             }
             catch (Exception ex)
             {
-                UtilTools.WriiteErrorLog("AddRadioInfo(string xmlPath, RadioInfo radio)    " + ex);
+                SomeMethods.WriiteErrorLog("AddRadioInfo(string xmlPath, RadioInfo radio)    " + ex);
             }
 
 
@@ -259,7 +260,7 @@ namespace Telemetry.src
             }
             catch (Exception ex)
             {
-                UtilTools.WriiteErrorLog("DelecteRadioInfo(string xmlPath, RadioInfo radio)    " + ex);
+                SomeMethods.WriiteErrorLog("DelecteRadioInfo(string xmlPath, RadioInfo radio)    " + ex);
             }
         }
 
