@@ -2,6 +2,7 @@
 // one registered listener and its time-outs, accepts commands on connected channels and answers
 // each with a send-status event.
 using System;
+using System.Threading;
 
 namespace DorraRo
 {
@@ -60,7 +61,7 @@ namespace DorraRo
             if (channel == null || !channel->_connected || channel->_disabled)
                 return -1;
 
-            int requestID = ++_framework->_lastRequestID;
+            int requestID = Interlocked.Increment(ref _framework->_lastRequestID);
             ServiceEvent status = new ServiceEvent();
             status._msgType = ServiceEvent.MessageType.SEND_STATUS;
             status._opcode = (OptionCode)opcode;
