@@ -416,7 +416,7 @@ namespace DataTransfer
                             if (_RadioCount == 0)
                             {
                                 _RadioCount++;
-                                // A Response here reports the result of our own
+                                // A SEND_STATUS here reports the result of our own
                                 // DTP_TRANSMIT_REQUEST. Any non-zero result closes the
                                 // "connecting" window and marks the new log row as failed.
                                 if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)              //2008XX,无人应答处理
@@ -481,9 +481,7 @@ namespace DataTransfer
                                             {
                                                 SaveFileDialog saveDialog = new Microsoft.Win32.SaveFileDialog();
                                                 saveDialog.Title = "DataTransger FileSave";
-                                                // Takes everything from the last '.' onward as the
-                                                // default extension. For "a.txt" this gives ".txt".
-                                                saveDialog.DefaultExt = recvEvent._fileName.Substring(recvEvent._fileName.LastIndexOf('.'));
+                                                saveDialog.DefaultExt = Path.GetExtension(recvEvent._fileName);
                                                 saveDialog.FileName = Path.GetFileName(recvEvent._fileName);
                                                 if (saveDialog.ShowDialog() != true)                             //存储对话框弹出处理，中途取消发送
                                                 {
@@ -597,8 +595,8 @@ namespace DataTransfer
                             break;
                         }
 
-                    // On the receiving side, a Response reports whether our DTP_ANSWER was
-                    // delivered. On the sending side, an Indication carries the peer's decision.
+                    // On the receiving side, a SEND_STATUS reports whether our DTP_TRANSMIT_ANSWER was
+                    // delivered. On the sending side, an ANSWER_OR_REPORT carries the peer's decision.
                     case OptionCode.DTP_TRANSMIT_ANSWER:                                                     //本端回复
                         if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)             //2008XX,超过时延，发送无回复，应答消息处理
                         {
@@ -678,9 +676,8 @@ namespace DataTransfer
                                 // DTP_SLICE_TRANSMIT_ANSWER branch.
                                 byte[] readBytes = new byte[448];
                                 int result = _fileSteramOpen.Read(readBytes, 0, 448);
-                                // Counted as a full 448 bytes whatever Read returned. Later slices
-                                // add the real count from Read.
-                                Receiver_Readbyte = Receiver_Readbyte + 448;
+                                Array.Resize(ref readBytes, result);
+                                Receiver_Readbyte = Receiver_Readbyte + result;
 
                                 DataSliceTransmitRequest transmit = new DataSliceTransmitRequest(0, readBytes, serviceEvent._remoteIP);
                                 _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_SLICE_TRANSMIT_REQUEST, serviceEvent._channelID);
@@ -752,7 +749,7 @@ namespace DataTransfer
                                     DataSliceAnswerRequest answer = new DataSliceAnswerRequest(recvEvent._blockNum, 0, serviceEvent._remoteIP);
                                     _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_SLICE_TRANSMIT_ANSWER, serviceEvent._channelID);
 
-                                    _fileStreamSave.Write(recvEvent._content, 0, 448);
+                                    _fileStreamSave.Write(recvEvent._content, 0, recvEvent._content.Length);
                                     Receiver_Readbyte = Receiver_Readbyte + recvEvent._content.Length;
 
                                     // The speed timer is started by the first slice only. _IsStart
@@ -845,6 +842,7 @@ namespace DataTransfer
                                 {
                                     byte[] readBytes = new byte[448];
                                     int result = _fileSteramOpen.Read(readBytes, 0, 448);
+                                    Array.Resize(ref readBytes, result);
                                     Receiver_Readbyte = Receiver_Readbyte + result;
 
                                     if (_IsStart == false)
