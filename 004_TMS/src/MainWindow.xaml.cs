@@ -695,13 +695,13 @@ namespace TMS
             {
                 this.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
                 {
-                    _index_num++;
                     //Transform the eventData
                     TextMessageReceivedData msgReceive = serviceEvent._eventData as TextMessageReceivedData;
                     if (msgReceive == null)
                     {
                         return;
                     }
+                    _index_num++;
                     this._isMessaging = false;
                     //Show the SMS List page
                     tabControl1.SelectedIndex = 0;
@@ -733,11 +733,9 @@ namespace TMS
                     }
                     else
                     {
-                        // The group branch checks and indexes with the unmasked _localIP, while
-                        // the private branch and the fallback use the masked value.
-                        if (GroupContactNameList.ContainsValue((int)serviceEvent._localIP))
+                        if (GroupContactNameList.ContainsValue(localIP))
                         {
-                            messageInfo.Contact = GroupContactIDList[(int)serviceEvent._localIP];
+                            messageInfo.Contact = GroupContactIDList[localIP];
                         }
                         else
                         {
@@ -1868,6 +1866,7 @@ namespace TMS
         private void TBlockTitle_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             this.DragMove();
+            e.Handled = true;
         }
 
 
