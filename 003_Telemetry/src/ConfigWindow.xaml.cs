@@ -69,6 +69,7 @@ namespace Telemetry
                 GridPort1.DataContext = _copyRadioConfig;
                 // Binding to the copy lets Cancel drop mail edits without touching MailConfig.
                 this.mailConfigGrid.DataContext = this._copyMailConfig;
+                this.textBoxPassword.Password = this._copyMailConfig.Password;
              
             }
             catch (Exception e)
@@ -336,6 +337,7 @@ namespace Telemetry
                 // Both writers catch and log their own exceptions, so a failed write still goes on
                 // to the assignments and closes the window.
                 WritePortConfiguragion();
+                _copyMailConfig.Password = textBoxPassword.Password;
                 WriteMailConfiguragion();
               
                 MainWindow.LogSavePath = _copyMailConfig.SaveLogFilePath;
