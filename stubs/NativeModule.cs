@@ -11,7 +11,8 @@ namespace DorraRo
         static CADKFramework* _kl;
 
         /// <summary>
-        /// The engine, created on first use and again after delete.
+        /// The engine, created on first use and again after delete or after the wrapper sets it
+        /// to null.
         /// </summary>
         public static CADKFramework* kl
         {
@@ -24,6 +25,7 @@ namespace DorraRo
                 }
                 return _kl;
             }
+            set { _kl = value; }
         }
 
         public static void delete(CADKFramework* framework)

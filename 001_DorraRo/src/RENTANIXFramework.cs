@@ -39,6 +39,7 @@ namespace DorraRo
                 NativeModule.kl->Destroy();
 
                 NativeModule.delete(pFW);
+                NativeModule.kl = null;
             }
         }
 
@@ -218,6 +219,7 @@ namespace DorraRo
                     NativeModule.kl->Destroy();
 
                     NativeModule.delete(pFW);
+                    NativeModule.kl = null;
                 }
             }
         }
