@@ -410,10 +410,11 @@ namespace DataTransfer
                         {
                             DataTransmitRequestData recvEvent = serviceEvent._eventData as DataTransmitRequestData;
 
-                            // An incoming transmit request or response is acted on only while
-                            // _RadioCount is 0. Send and Resend raise it to 1, and every path that
-                            // finishes or aborts a transfer puts it back to 0.
-                            if (_RadioCount == 0)
+                            // An incoming transmit request is acted on only while _RadioCount is 0.
+                            // Send and Resend raise it to 1, and every path that finishes or
+                            // aborts a transfer puts it back to 0. The send status of our own
+                            // request is always handled.
+                            if (_RadioCount == 0 || serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)
                             {
                                 _RadioCount++;
                                 // A SEND_STATUS here reports the result of our own
@@ -423,13 +424,14 @@ namespace DataTransfer
                                 {
                                     if (serviceEvent._eventData._result != 0)
                                     {
-                                        connetionWindow.Close();
                                         SendErrorHandle();
 
                                         Dispatcher.Invoke(DispatcherPriority.Normal,
                                          new Action(() =>
                                          {
-                                             RadioControlLogList.Add(_FileResult);
+                                             connetionWindow.Close();
+                                             if (!RadioControlLogList.Contains(_FileResult))
+                                                 RadioControlLogList.Add(_FileResult);
                                              ConnectionWindow_Fail();
                                          })
                                        );
@@ -439,7 +441,7 @@ namespace DataTransfer
                                 {
                                     // The peer ID shown is the low 24 bits of the remote IP. For
                                     // example, remote IP 0x0A00007B is shown as 123.
-                                    SomeMethods.Label_Conetent = "Ready to transmit?" + "\n" + "File Name:  " + recvEvent._fileName + "\n" + "Traget ID:   " + (serviceEvent._remoteIP & 0xFFFFFF).ToString();
+                                    SomeMethods.Label_Conetent = "Ready to transmit?" + "\n" + "File Name:  " + recvEvent?._fileName + "\n" + "Traget ID:   " + (serviceEvent._remoteIP & 0xFFFFFF).ToString();
                                     // ShowDialog runs inside a synchronous Invoke, so this handler
                                     // thread waits here until the user answers. SomeMethods.Result
                                     // is only read after the dialog has closed.
@@ -470,6 +472,7 @@ namespace DataTransfer
                                               })
                                             );
                                             _IsTransmit = false;
+                                            _RadioCount = 0;
                                         }
                                         else                                                                //2008XX，接收，文件存储到固定文件夹或者选择文件夹
                                         {
@@ -542,6 +545,7 @@ namespace DataTransfer
                                             // The watchdog checks every 3 s how long it has been
                                             // since the last slice. timer_Tick aborts the receive
                                             // once that reaches 10 s.
+                                            _timer.Elapsed -= new ElapsedEventHandler(timer_Tick);
                                             _timer.Elapsed += new ElapsedEventHandler(timer_Tick);
                                             _timer.Interval = 3000;
                                             _timer.Enabled = true;
@@ -757,6 +761,7 @@ namespace DataTransfer
                                     // sending.
                                     if (_IsStart == false)
                                     {
+                                        this.ReceiveTransmitSpeed_timer.Elapsed -= new System.Timers.ElapsedEventHandler(TransmitSpeed_Tick);
                                         this.ReceiveTransmitSpeed_timer.Elapsed += new System.Timers.ElapsedEventHandler(TransmitSpeed_Tick);
                                         this.ReceiveTransmitSpeed_timer.Interval = 3000;
                                         this.ReceiveTransmitSpeed_timer.Enabled = true;
@@ -847,6 +852,7 @@ namespace DataTransfer
 
                                     if (_IsStart == false)
                                     {
+                                        this.ReceiveTransmitSpeed_timer.Elapsed -= new System.Timers.ElapsedEventHandler(TransmitSpeed_Tick);
                                         this.ReceiveTransmitSpeed_timer.Elapsed += new System.Timers.ElapsedEventHandler(TransmitSpeed_Tick);
                                         this.ReceiveTransmitSpeed_timer.Interval = 3000;
                                         this.ReceiveTransmitSpeed_timer.Enabled = true;
@@ -985,7 +991,8 @@ namespace DataTransfer
                 Temp = 0;
                 _IsTransmit = false;
                 _RadioCount = 0;
-                SendReceive_Fail();
+                if (_FileResult != null)
+                    SendReceive_Fail();
                 ReceiveTransmitSpeed_timer.Close();
                 System.Windows.MessageBox.Show("Data transted error!", "DTP", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
@@ -1142,7 +1149,7 @@ namespace DataTransfer
 
                     // Kept open for the whole send. Slices are read from it one acknowledgement at
                     // a time, and the end-of-transfer branches close it.
-                    _fileSteramOpen = File.Open(path, FileMode.Open);
+                    _fileSteramOpen = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read);
                     Receiver_Readbyte = 0;
                     // Example: a 1000-byte file gives 1000 / 448 + 1 = 3 blocks. The slice events
                     // use this for the first progress step.
@@ -1207,9 +1214,13 @@ namespace DataTransfer
         {
             try
             {
-                textBox.Text = textBox.Text.Replace(" ", "");
-                // Setting Text moves the caret, so it is put back at the end before any check.
-                textBox.SelectionStart = textBox.Text.Length;
+                // Text is only set when there are spaces to strip. Setting it moves the caret, so
+                // it is then put back at the end before any check.
+                if (textBox.Text.Contains(" "))
+                {
+                    textBox.Text = textBox.Text.Replace(" ", "");
+                    textBox.SelectionStart = textBox.Text.Length;
+                }
 
                 if (textBox.Text == "")
                     return;
@@ -1393,6 +1404,8 @@ namespace DataTransfer
 
                     byte[] fileBytes = File.ReadAllBytes(path);
                     FileSize = fileBytes.Length;
+                    Receiver_FileLength = fileBytes.Length;
+                    block = fileBytes.Length / 448 + 1;
 
                     _RadioCount++;
                     Receiver_Readbyte = 0;
@@ -1413,7 +1426,7 @@ namespace DataTransfer
                     DataTransmitRequest transmit = new DataTransmitRequest((ushort)(fileBytes.Length / 1024 + 1), path.Substring(path.LastIndexOf('\\') + 1), Convert.ToUInt32(RadioControlLogList[Data_GridDTP.SelectedIndex]._targetID));
                     _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_TRANSMIT_REQUEST, _channelList[0].channelID);
 
-                    _fileSteramOpen = File.Open(path, FileMode.Open);
+                    _fileSteramOpen = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                     connetionWindow = new ConnectionWindow();
                     connetionWindow.Owner = this;
