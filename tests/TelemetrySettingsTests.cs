@@ -7,7 +7,7 @@ namespace Tests
 {
     /// <summary>
     /// The range rules behind Telemetry's settings window: a bad port blocks OK through the error
-    /// flag, and a good one clears it.
+    /// flag, and a good one clears it and tells the screen.
     /// </summary>
     public class TelemetrySettingsTests
     {
@@ -24,6 +24,12 @@ namespace Tests
         {
             PortConfiguration config = new PortConfiguration();
             PropertyInfo port = typeof(PortConfiguration).GetProperty(name);
+            bool? shownError = null;
+            config.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == "PortConfigHasError")
+                    shownError = config.PortConfigHasError;
+            };
 
             port.SetValue(config, 65535);
             Assert.False(config.PortConfigHasError);
@@ -36,6 +42,7 @@ namespace Tests
             }
             port.SetValue(config, 0);
             Assert.False(config.PortConfigHasError);
+            Assert.False(shownError);
             Assert.Equal(0, port.GetValue(config));
         }
 

@@ -48,10 +48,11 @@ namespace Telemetry
                 this.LoadPortConfiguragion();
 
                 this.LoadMailConfiguragion();
-                // An empty TelemetryLogPath falls back to TelemetryLog.csv under SetupPath.
-                if (MailConfig.SaveLogFilePath == "")
+                // An empty or missing TelemetryLogPath falls back to TelemetryLog.csv under SetupPath.
+                if (string.IsNullOrEmpty(MailConfig.SaveLogFilePath))
                 {
                     MailConfig.SaveLogFilePath = SomeMethods.SetupPath + "TelemetryLog.csv";
+                    _copyMailConfig.SaveLogFilePath = MailConfig.SaveLogFilePath;
                 }
                 this.textBoxLogSavePath.Text = MailConfig.SaveLogFilePath;
 
@@ -258,10 +259,13 @@ namespace Telemetry
                     MailConfig.MailServer = value;
                     break;
                 case "MailPort":
-                    // A MailPort that is not an unsigned integer throws here and aborts the whole
-                    // read. Keys already read stay applied, later keys and the clone in
-                    // LoadMailConfiguragion are skipped, and the load flag stays false.
-                    MailConfig.MailPort = uint.Parse(value);
+                    // A MailPort that is not an unsigned integer is skipped, and the port keeps its
+                    // existing value, as in LoadPortConfiguragion.
+                    uint mailPort;
+                    if (uint.TryParse(value, out mailPort))
+                    {
+                        MailConfig.MailPort = mailPort;
+                    }
                     break;
                 case "MailFrom":
                     MailConfig.MailFrom = value;
@@ -316,8 +320,13 @@ namespace Telemetry
         {
             try
             {
-                // Only the two repeater copies and the mail copy are checked here. The first error
-                // found shows a message, and nothing is written.
+                // The radio copy, the two repeater copies and the mail copy are checked here. The
+                // first error found shows a message, and nothing is written.
+                if (_copyRadioConfig.PortConfigHasError)
+                {
+                    System.Windows.MessageBox.Show("Port 1 input is not correct,please check it again");
+                    return;
+                }
                 if (_copyRepeaterPort1Config.PortConfigHasError)
                 {
                     System.Windows.MessageBox.Show("Port 1 input is not correct,please check it again");

@@ -37,8 +37,8 @@ namespace Telemetry
         {
             string targetId = textBoxTargetId.Text.Trim();
             string targetAlias = textBoxTargetAlias.Text.Trim();
-            // DelecteRadioInfo removes every entry whose ID or alias matches, so both must be
-            // given and unique.
+            // DelecteRadioInfo removes the entries whose ID and alias both match, so both must be
+            // given and new for a delete to remove just this radio.
             if (targetId == "" || targetAlias == "" || RadioInfoList.Any(r => r.TargetId == targetId || r.TargetAlias == targetAlias))
             {
                 MessageBox.Show("Please input a new radio ID and alias!", "Telemetry");

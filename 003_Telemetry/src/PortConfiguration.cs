@@ -36,9 +36,8 @@ namespace Telemetry.src
                 {
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                // Reset on the field directly, so no PortConfigHasError change is raised for the
-                // reset.
-                this.portConfigHasError = false;
+                // Reset through the property, so the screen is told the value is accepted.
+                this.PortConfigHasError = false;
                 this.rrsPort = value;
                 OnPropertyChanged("RRSPort");
             }
@@ -56,9 +55,8 @@ namespace Telemetry.src
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
                 // One flag serves all eight ports. An accepted value on any port clears an error
-                // left by another port, and because the field is written directly, no change is
-                // raised.
-                this.portConfigHasError = false;
+                // left by another port, and the screen is told of the change.
+                this.PortConfigHasError = false;
                 this.lpPort = value;
                 OnPropertyChanged("LPPort");
             }
@@ -74,7 +72,7 @@ namespace Telemetry.src
                     this.PortConfigHasError = true;
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                this.portConfigHasError = false;
+                this.PortConfigHasError = false;
                 this.tmpPort = value;
                 OnPropertyChanged("TMPPort");
             }
@@ -90,7 +88,7 @@ namespace Telemetry.src
                     this.PortConfigHasError = true;
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                this.portConfigHasError = false;
+                this.PortConfigHasError = false;
                 this.rcpPort = value;
                 OnPropertyChanged("RCPPort");
             }
@@ -106,7 +104,7 @@ namespace Telemetry.src
                     this.PortConfigHasError = true;
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                this.portConfigHasError = false;
+                this.PortConfigHasError = false;
                 this.tpPort = value;
                 OnPropertyChanged("TPPort");
             }
@@ -123,7 +121,7 @@ namespace Telemetry.src
                     this.PortConfigHasError = true;
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                this.portConfigHasError = false;
+                this.PortConfigHasError = false;
                 this.dtpPort = value;
                 OnPropertyChanged("DTPPort");
             }
@@ -140,7 +138,7 @@ namespace Telemetry.src
                     this.PortConfigHasError = true;
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                this.portConfigHasError = false;
+                this.PortConfigHasError = false;
                 this.selfDefineDataPort = value;
                 OnPropertyChanged("SelfDefineDataPort");
             }
@@ -157,7 +155,7 @@ namespace Telemetry.src
                     this.PortConfigHasError = true;
                     throw new ArgumentException("Port must not be less than 1 or greater than 65535.");
                 }
-                this.portConfigHasError = false;
+                this.PortConfigHasError = false;
                 this.rtpPort = value;
                 OnPropertyChanged("RTPPort");
             }

@@ -245,11 +245,11 @@ namespace Telemetry.src
                         continue;
                     }
 
-                    // An entry is removed when either its TargetID or its TargetAlias matches, so
-                    // one call can remove several entries. An element that has attributes but
+                    // An entry is removed when both its TargetID and its TargetAlias match, so
+                    // other radios sharing one of them stay. An element that has attributes but
                     // lacks one of these two throws here. The exception is logged and the file is
                     // not saved.
-                    if (nodeList[i].Attribute("TargetID").Value == radio.TargetId || nodeList[i].Attribute("TargetAlias").Value == radio.TargetAlias)
+                    if (nodeList[i].Attribute("TargetID").Value == radio.TargetId && nodeList[i].Attribute("TargetAlias").Value == radio.TargetAlias)
                     {
                         nodeList[i].Remove();
                     }
