@@ -378,9 +378,8 @@ namespace TMS
             try
             {
                 XDocument docXML = XDocument.Load(_xmlFilePath);
-                // Every value element whose text equals the ID is removed, under both RadioID and
-                // GroupID. The name argument is not used in the match.
-                var MDInfo = from xmlElement in docXML.Element("Config").Descendants("value") where value == xmlElement.Value select xmlElement;
+                // Only the value element under the given section with this ID and name is removed.
+                var MDInfo = from xmlElement in docXML.Element("Config").Element(xelement).Elements("value") where value == xmlElement.Value && name == (string)xmlElement.Attribute("name") select xmlElement;
                 MDInfo.Remove();
                 docXML.Save(_xmlFilePath);
             }
@@ -1315,13 +1314,12 @@ namespace TMS
                 {
                     if (!message.IsSendNow)
                     {
-                        // A message is only picked up while its time is between now and 2 seconds
-                        // ahead, which matches the 2000 ms tick. If a tick is missed or runs late,
-                        // the time passes, TotalSeconds goes negative, and the message stays
-                        // pending with no send.
+                        // A message is picked up once its time is at most 2 seconds ahead, which
+                        // matches the 2000 ms tick; one whose time has passed because a tick ran
+                        // late is picked up too.
                         TimeSpan timeSpan = message.Date_Time - DateTime.Now; //Time period
                         //Judge whether time to send 
-                        if (timeSpan.TotalSeconds >= 0 && timeSpan.TotalSeconds <= 2)
+                        if (timeSpan.TotalSeconds <= 2)
                         {
                             message.IsSendNow = true;
                         }
@@ -1605,9 +1603,8 @@ namespace TMS
                         Fs.Close();
                     }
                 }
-                // The flag is per process, not per file. After midnight a new dated file gets no
-                // header, and a restart writes a second header into the existing day file.
-                if (!_isWriteHeader)
+                // The header goes into each dated file while it is still empty.
+                if (new FileInfo(_messageFileName).Length == 0)
                 {
                     _isWriteHeader = true;
                     using (StreamWriter sw = new StreamWriter(_messageFileName, true, System.Text.Encoding.Default))
@@ -1659,7 +1656,7 @@ namespace TMS
                         Fs.Close();
                     }
                 }
-                if (!_isWriteCallHeader)
+                if (new FileInfo(_callLogFileName).Length == 0)
                 {
                     _isWriteCallHeader = true;
                     using (StreamWriter sw = new StreamWriter(_callLogFileName, true, System.Text.Encoding.Default))
@@ -1747,10 +1744,8 @@ namespace TMS
                 {
                     this.Width = rc.Width;
                 }
-                // The centring uses 860 by 800 even when the window was clamped smaller, so on
-                // small screens Left or Top can go negative.
-                this.Left = (rc.Width - 860) / 2;
-                this.Top = (rc.Height - 800) / 2;
+                this.Left = (rc.Width - this.Width) / 2;
+                this.Top = (rc.Height - this.Height) / 2;
             }
         }
         /// <summary>
@@ -1791,13 +1786,17 @@ namespace TMS
             switch (code)
             {
                 case DorraRo.OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST:
+                case DorraRo.OptionCode.TMS_LARGE_MSG_REQUEST:
                 case DorraRo.OptionCode.TMS_MSG_RECVED:
+                case DorraRo.OptionCode.TMS_MSG_FULL_RECVED:
                     {
                         return MessageType.Private_Message;
                     }
 
                 case DorraRo.OptionCode.TMP_GROUP_REQUEST:
+                case DorraRo.OptionCode.TMS_GRP_LARGE_MSG_REQUEST:
                 case DorraRo.OptionCode.TMS_GRP_MSG_RECVED:
+                case DorraRo.OptionCode.TMS_GRP_MSG_FULL_RECVED:
                     {
                         return MessageType.Group_Message;
                     }

@@ -12,8 +12,8 @@ namespace TMS
         static string tempInput;
         static string tempText = "100";
         /// <summary>
-        /// Strips spaces, then replaces out-of-range or non-numeric text with the last accepted
-        /// value; that value is shared by every box using this method.
+        /// Strips spaces, then replaces out-of-range or non-numeric text with the box's own last
+        /// accepted value, kept in its Tag (1 before it has one).
         /// </summary>
         public static void RangeTextBoxInput(TextBox textbox, int min, int max)
         {
@@ -29,13 +29,13 @@ namespace TMS
                 int temp = int.Parse(textbox.Text);
                 if ((temp < min) || (temp > max))
                 {
-                    textbox.Text = _contactId;
+                    textbox.Text = textbox.Tag as string ?? _contactId;
                 }
-                _contactId = textbox.Text;
+                textbox.Tag = textbox.Text;
             }
             catch (Exception ex)
             {
-                textbox.Text = _contactId;
+                textbox.Text = textbox.Tag as string ?? _contactId;
             }
         }
 
@@ -110,9 +110,13 @@ namespace TMS
             try
             {
                 // Setting Text here raises TextChanged again; the nested call sees text without
-                // spaces and leaves it as is.
-                textBox.Text = textBox.Text.Replace(" ", "");   //去空格
-                textBox.SelectionStart = textBox.Text.Length;   //获取光标位置
+                // spaces and leaves it as is. Text is only set when there are spaces to strip,
+                // so the caret stays where the user typed.
+                if (textBox.Text.Contains(" "))
+                {
+                    textBox.Text = textBox.Text.Replace(" ", "");   //去空格
+                    textBox.SelectionStart = textBox.Text.Length;   //获取光标位置
+                }
                 if ("" == textBox.Text)
                 {
                     return;
