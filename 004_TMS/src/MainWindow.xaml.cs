@@ -216,16 +216,6 @@ namespace TMS
         private bool _isStartTimerMessing = false;
 
         /// <summary>
-        /// Whether the header of the message list file is written
-        /// </summary>
-        private bool _isWriteHeader = false;
-
-        /// <summary>
-        /// Whether the header of the call list file is written
-        /// </summary>
-        private bool _isWriteCallHeader = false;
-
-        /// <summary>
         /// Record talk time
         /// </summary>
         private DateTime _startTalkTime;
@@ -1606,7 +1596,6 @@ namespace TMS
                 // The header goes into each dated file while it is still empty.
                 if (new FileInfo(_messageFileName).Length == 0)
                 {
-                    _isWriteHeader = true;
                     using (StreamWriter sw = new StreamWriter(_messageFileName, true, System.Text.Encoding.Default))
                     {
                         sw.WriteLine("Index,Date Time,Message Type,Sender ID,Receive ID,Content,Result");
@@ -1658,7 +1647,6 @@ namespace TMS
                 }
                 if (new FileInfo(_callLogFileName).Length == 0)
                 {
-                    _isWriteCallHeader = true;
                     using (StreamWriter sw = new StreamWriter(_callLogFileName, true, System.Text.Encoding.Default))
                     {
                         sw.WriteLine("Index,Date Time,Call Type,Contact,Talk time,Status");
