@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -20,15 +19,11 @@ namespace Tests
         [InlineData("004_TMS", "TMS")]
         public void StartWindow_IsCompiledWhereStartupUriSendsWpf(string folder, string name)
         {
-            var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent.Name;
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "RadioNetwork.sln")))
-                root = Path.GetDirectoryName(Path.TrimEndingDirectorySeparator(root));
-            var program = Path.Combine(root, folder);
+            var program = BuiltPrograms.Folder(folder);
 
             var app = File.ReadAllText(Path.Combine(program, "src", "App.xaml"));
             var start = Regex.Match(app, "StartupUri=\"([^\"]+)\"").Groups[1].Value.ToLowerInvariant().Replace(".xaml", ".baml");
-            var exe = Assembly.LoadFile(Path.Combine(program, "bin", configuration, "net48", name + ".exe"));
+            var exe = BuiltPrograms.Load(folder, name);
             var names = new ArrayList();
             using (var reader = new ResourceReader(exe.GetManifestResourceStream(name + ".g.resources")))
                 foreach (DictionaryEntry entry in reader)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 using Xunit;
@@ -19,11 +18,7 @@ namespace Tests
         [Fact]
         public void DeletingARadio_RemovesOnlyThatRadio_NotOthersWithTheSameAlias()
         {
-            var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent.Name;
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "RadioNetwork.sln")))
-                root = Path.GetDirectoryName(Path.TrimEndingDirectorySeparator(root));
-            var telemetry = Assembly.LoadFile(Path.Combine(root, "003_Telemetry", "bin", configuration, "net48", "Telemetry.exe"));
+            var telemetry = BuiltPrograms.Load("003_Telemetry", "Telemetry");
             var radioInfo = telemetry.GetType("Telemetry.src.RadioInfo");
             string xml = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             try
