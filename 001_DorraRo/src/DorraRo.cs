@@ -175,7 +175,6 @@ namespace DorraRo
 	//是否选中
 	public enum _select{
 		Select_Off,//未选中
-		enumSelectFalse = Select_Off,
 		Select_On//选中
 	}
 	//订阅错误代码枚举

@@ -10,7 +10,7 @@ namespace DorraRo
 
         public string _pRadioVer;
 
-        public _select _enumGPSOnOff = _select.enumSelectFalse;
+        public _select _enumGPSOnOff = _select.Select_Off;
 
         /// <summary>
         /// This picks which field above carries the value; the default is GPSONOFF.
