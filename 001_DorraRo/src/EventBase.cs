@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace DorraRo
 {
@@ -71,11 +70,11 @@ namespace DorraRo
         }
 
         /// <summary>
-        /// Resources are released only when e is true. With false, nothing is cleaned up.
+        /// Resources are released only when disposing is true. With false, nothing is cleaned up.
         /// </summary>
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+        protected virtual unsafe void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 // Cleanup managed resources and unmanaged resources.
                 ReleaseResources();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 
 namespace DorraRo
@@ -59,13 +58,10 @@ namespace DorraRo
         /// </summary>
         public unsafe ServiceBase GetService(ServiceType serviceType)
         {
-            CServiceBase*    pServ;
-            CCommandBuilder* pBuild;
-
             // Casts by numeric value, so ServiceType and CServiceBase.ServiceType must keep
             // matching numbers.
-            pServ = NativeModule.kl->GetService((CServiceBase.ServiceType)serviceType);
-            pBuild = NativeModule.kl->BuildHandle();
+            CServiceBase* pServ = NativeModule.kl->GetService((CServiceBase.ServiceType)serviceType);
+            CCommandBuilder* pBuild = NativeModule.kl->BuildHandle();
 
             switch (serviceType)
             {
@@ -132,23 +128,16 @@ namespace DorraRo
             NativeModule.kl->ResetChannel(channelID);
         }
 
-        /// <summary>
-        /// U1 marshals the bool as a single byte to match a one-byte native bool.
-        /// </summary>
-        public unsafe void DisableChannel(UInt32 channelID, [MarshalAs(UnmanagedType.U1)] Boolean disable)
+        public unsafe void DisableChannel(UInt32 channelID, Boolean disable)
         {
             NativeModule.kl->DisableChannel(channelID, disable);
         }
 
-        public unsafe void DisableAutoRoute(UInt32 channelID, [MarshalAs(UnmanagedType.U1)] Boolean disable)
+        public unsafe void DisableAutoRoute(UInt32 channelID, Boolean disable)
         {
             NativeModule.kl->DisableAutoRoute(channelID, disable);
         }
 
-        /// <summary>
-        /// The U1 return attribute makes the native result marshal back as a one-byte bool.
-        /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public unsafe Boolean DeleteChannel(UInt32 channelID)
         {
             return NativeModule.kl->DeleteChannel(channelID);
@@ -169,43 +158,37 @@ namespace DorraRo
             NativeModule.kl->ConfigurationRoute(radioID, channelID);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe  Boolean PausedRepeaterChannelRXVoice(UInt32 ChannelID, [MarshalAs(UnmanagedType.U1)] Boolean paused)
+        public unsafe  Boolean PausedRepeaterChannelRXVoice(UInt32 ChannelID, Boolean paused)
         {
             return NativeModule.kl->PausedRepeaterChannelRXVoice(ChannelID, paused);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public unsafe Boolean IsRepeaterChannelVoicePaused(UInt32 ChannelID)
         {
             return NativeModule.kl->IsRepeaterChannelVoicePaused(ChannelID);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe Boolean PausedRepeaterChannelTXVoice(UInt32 channelID, [MarshalAs(UnmanagedType.U1)] Boolean paused)
+        public unsafe Boolean PausedRepeaterChannelTXVoice(UInt32 channelID, Boolean paused)
         {
             return NativeModule.kl->PausedRepeaterChannelTXVoice(channelID, paused);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public unsafe Boolean IsRepeaterChannelTXVoicePaused(UInt32 channelID)
         {
             return NativeModule.kl->IsRepeaterChannelTXVoicePaused(channelID);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public unsafe Boolean StartVoiceRecord(UInt32 ChannelID, UInt32 SenderID, UInt32 TargetID)
         {
             return NativeModule.kl->StartVoiceRecord(ChannelID, SenderID, TargetID);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public unsafe Boolean StopVoiceRecord(UInt32 ChannelID)
         {
             return NativeModule.kl->StopVoiceRecord(ChannelID);
         }
 
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
+        protected virtual unsafe void Dispose(Boolean disposing)
         {
             if (disposing)
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace DorraRo
 {
@@ -20,7 +19,7 @@ namespace DorraRo
                                                   Media_Payload_Types.MPTDK_PT_PCMU, 500);
         }
 
-        public unsafe int GetSoundDeviceCount([MarshalAs(UnmanagedType.U1)] Boolean isInput)
+        public unsafe int GetSoundDeviceCount(Boolean isInput)
         {
             return NativeModule.kl->GetSoundDeviceCount(isInput);
         }
@@ -31,13 +30,11 @@ namespace DorraRo
         /// </summary>
         public unsafe void SendRTPData(byte[] buffer, UInt32 channelID)
         {
-            int i;
-            
             // The native call takes a raw pointer, so the managed bytes are copied into native
             // memory first.
             byte* pbuffer = (byte*)NativeModule.getSomeRTPMemory((UInt32)buffer.Length);
             // MagageArray Copy to unmanaged Array
-            for (i = 0; i < buffer.Length; i++)
+            for (int i = 0; i < buffer.Length; i++)
                 *(pbuffer + i) = buffer[i];
 
             NativeModule.kl->SendRTPData(pbuffer, (UInt32)buffer.Length, channelID);
