@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Text;
 using System.Windows;
 using System.IO;
 using System.Windows.Media;

@@ -34,17 +34,17 @@ namespace DataTransfer.src
         {
             try
             {
-                XmlDocument creat = new XmlDocument();       //创建XML类（实际上是读取并打开XML）
+                XmlDocument xmlDoc = new XmlDocument();       //创建XML类（实际上是读取并打开XML）
                 // With no resolver, external DTDs or entities that the file refers to are not
                 // fetched.
-                creat.XmlResolver = null;
-                creat.Load(xmlPath);                          //加载，即打开XML
+                xmlDoc.XmlResolver = null;
+                xmlDoc.Load(xmlPath);                          //加载，即打开XML
                 // Without a Config root, Root is null. The NullReferenceException is caught and
                 // shown in a message box, and is never rethrown.
-                XmlNode Root = creat.SelectSingleNode("Config");   //选一个节点，将root作为第一个节点，记得跟File.Config里的根节点名称保持一致
+                XmlNode Root = xmlDoc.SelectSingleNode("Config");   //选一个节点，将root作为第一个节点，记得跟File.Config里的根节点名称保持一致
 
                 //以下进行添加数据
-                XmlElement newNode = (XmlElement)creat.CreateElement("Data");     //创建一个节点，命名为Data
+                XmlElement newNode = xmlDoc.CreateElement("Data");     //创建一个节点，命名为Data
                 //新节点分别添加数据
                 newNode.SetAttribute("TargetID", TargetID);
                 newNode.SetAttribute("FloderPath", FloderPath);
@@ -52,7 +52,7 @@ namespace DataTransfer.src
                 // Each call adds another Data node, but the loaders read only the first one, so
                 // DelectXML must run before new values are saved.
                 Root.AppendChild(newNode);     //把创建好的节点加到XML结构里;
-                creat.Save(xmlPath);               //保存XML文档；
+                xmlDoc.Save(xmlPath);               //保存XML文档；
             }
             catch (Exception e)
             {
@@ -63,10 +63,10 @@ namespace DataTransfer.src
         //Load   data
         public static string LoadXmlData(string xmlpath)
         {
-            XmlDocument creat = new XmlDocument();
-            creat.XmlResolver = null;
-            creat.Load(xmlpath);
-            XmlNode root = creat.SelectSingleNode("Config");
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(xmlpath);
+            XmlNode root = xmlDoc.SelectSingleNode("Config");
             // This returns null only when Config has no children; a missing attribute gives an
             // empty string instead. A file without Config throws here, and a first child that is
             // not an element fails the cast below.
@@ -77,10 +77,8 @@ namespace DataTransfer.src
             }
             else
             {
-                string reveronlineuid;
-                XmlElement xeUidtolevel = (XmlElement)firstChild;     //转化为XmlElement形式
-                reveronlineuid = xeUidtolevel.GetAttribute("TargetID");   //获取结点中name属性的数据
-                return reveronlineuid;
+                XmlElement dataElement = (XmlElement)firstChild;     //转化为XmlElement形式
+                return dataElement.GetAttribute("TargetID");   //获取结点中name属性的数据
             }
         }
 
@@ -88,10 +86,10 @@ namespace DataTransfer.src
         //Load  FloderPath
         public static string LoadXmlFloderPath(string xmlpath)
         {
-            XmlDocument creat = new XmlDocument();
-            creat.XmlResolver = null;
-            creat.Load(xmlpath);
-            XmlNode root = creat.SelectSingleNode("Config");
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(xmlpath);
+            XmlNode root = xmlDoc.SelectSingleNode("Config");
             // Same rules as LoadXmlData.
             XmlNode firstChild = root.FirstChild;        //找出Config中第一个为Data的结点
             if (firstChild == null)
@@ -100,10 +98,8 @@ namespace DataTransfer.src
             }
             else
             {
-                string getRapath;
-                XmlElement xeUidtolevel = (XmlElement)firstChild;     //转化为XmlElement形式
-                getRapath = xeUidtolevel.GetAttribute("FloderPath");   //获取结点中name属性的数据
-                return getRapath;
+                XmlElement dataElement = (XmlElement)firstChild;     //转化为XmlElement形式
+                return dataElement.GetAttribute("FloderPath");   //获取结点中name属性的数据
             }
         }
 
@@ -111,10 +107,10 @@ namespace DataTransfer.src
         //Load  SaveLogPath
         public static string LoadXmlSaveLogPath(string xmlpath)
         {
-            XmlDocument creat = new XmlDocument();
-            creat.XmlResolver = null;
-            creat.Load(xmlpath);
-            XmlNode root = creat.SelectSingleNode("Config");
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(xmlpath);
+            XmlNode root = xmlDoc.SelectSingleNode("Config");
             XmlNode firstChild = root.FirstChild;        //找出Config中第一个为Data的结点
             if (firstChild == null)
             {
@@ -122,10 +118,8 @@ namespace DataTransfer.src
             }
             else
             {
-                string getPath;
-                XmlElement xeUidtolevel = (XmlElement)firstChild;     // 转化为XmlElement形式
-                getPath = xeUidtolevel.GetAttribute("SaveLogPath");   // 获取结点中name属性的数据
-                return getPath;
+                XmlElement dataElement = (XmlElement)firstChild;     // 转化为XmlElement形式
+                return dataElement.GetAttribute("SaveLogPath");   // 获取结点中name属性的数据
             }
         }
         /// <summary>
