@@ -61,7 +61,7 @@ namespace DataTransfer
         public static string LogSavePath;
         public static string LogFolderPath;
         bool _isWriteHeader = false;
-        public int _RadioCount = 0;
+        public int _TransmitCount = 0;
         Dictionary<uint, ObservableCollection<uint>> _groupmap = new Dictionary<uint, ObservableCollection<uint>>();
         Dictionary<uint, ObservableCollection<uint>> _radiomap = new Dictionary<uint, ObservableCollection<uint>>();
         ObservableCollection<RENTANIXEvent> _dtpDataList = new ObservableCollection<RENTANIXEvent>();
@@ -268,7 +268,6 @@ namespace DataTransfer
             s_RENTANIXEvent.localIP = events._localIP;
             s_RENTANIXEvent.requestID = events._requestID;
             s_RENTANIXEvent.eventData = events._eventData;
-            s_RENTANIXEvent.eventData = events._eventData;
             s_RENTANIXEvent.receiveTime = System.DateTime.Now.ToString();
             return s_RENTANIXEvent;
         }
@@ -381,7 +380,7 @@ namespace DataTransfer
             }
             catch (Exception ex)
             {
-                MessageBox.Show("System!" + ex.Message.ToString(), "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show("System!" + ex.Message, "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -390,8 +389,9 @@ namespace DataTransfer
         /// Only one transfer runs at a time, and its state lives in the shared fields (_FileResult,
         /// the two file streams, Receiver_Readbyte, the timers). UI objects are only touched
         /// through Dispatcher.Invoke. Every branch that ends a transfer must reset _IsTransmit,
-        /// _RadioCount and Temp, and must mark _FileResult as succeeded or failed. Otherwise Send
-        /// and Export stay blocked and the next speed sample starts from a stale baseline.
+        /// _TransmitCount and _lastSampleReadbyte, and must mark _FileResult as succeeded or failed.
+        /// Otherwise Send and Export stay blocked and the next speed sample starts from a stale
+        /// baseline.
         /// </summary>
         public void EventHander_DTP(EventBase e)
         {
@@ -410,13 +410,13 @@ namespace DataTransfer
                         {
                             DataTransmitRequestData recvEvent = serviceEvent._eventData as DataTransmitRequestData;
 
-                            // An incoming transmit request is acted on only while _RadioCount is 0.
+                            // An incoming transmit request is acted on only while _TransmitCount is 0.
                             // Send and Resend raise it to 1, and every path that finishes or
                             // aborts a transfer puts it back to 0. The send status of our own
                             // request is always handled.
-                            if (_RadioCount == 0 || serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)
+                            if (_TransmitCount == 0 || serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)
                             {
-                                _RadioCount++;
+                                _TransmitCount++;
                                 // A SEND_STATUS here reports the result of our own
                                 // DTP_TRANSMIT_REQUEST. Any non-zero result closes the
                                 // "connecting" window and marks the new log row as failed.
@@ -468,11 +468,11 @@ namespace DataTransfer
                                             Dispatcher.Invoke(DispatcherPriority.Normal,
                                               new Action(() =>
                                               {
-                                                  Connection("Time Out! Please try again!");//如果为NULL的话，说明接收时间超时，界面提示用户重发
+                                                  ShowFailMessage("Time Out! Please try again!");//如果为NULL的话，说明接收时间超时，界面提示用户重发
                                               })
                                             );
                                             _IsTransmit = false;
-                                            _RadioCount = 0;
+                                            _TransmitCount = 0;
                                         }
                                         else                                                                //2008XX，接收，文件存储到固定文件夹或者选择文件夹
                                         {
@@ -492,7 +492,7 @@ namespace DataTransfer
                                                     _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                                     _IsTransmit = false;
-                                                    _RadioCount = 0;
+                                                    _TransmitCount = 0;
                                                     break;
                                                 }
                                                 _fileStreamSave = File.Create(saveDialog.FileName);
@@ -517,7 +517,7 @@ namespace DataTransfer
                                                     _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                                     _IsTransmit = false;
-                                                    _RadioCount = 0;
+                                                    _TransmitCount = 0;
                                                     break;
                                                 }
                                                 // The save stream is opened before the accept answer
@@ -592,7 +592,7 @@ namespace DataTransfer
                                         _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                         _IsTransmit = false;
-                                        _RadioCount = 0;
+                                        _TransmitCount = 0;
                                     }
                                 }
                             }
@@ -606,7 +606,7 @@ namespace DataTransfer
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
-                                _RadioCount = 0;
+                                _TransmitCount = 0;
                                 _timer.Close();
                                 SendReceive_Fail();
 
@@ -631,7 +631,7 @@ namespace DataTransfer
                                   new Action(() =>
                                   {
                                       connetionWindow.Close();
-                                      Connection("Transmition Refused!");
+                                      ShowFailMessage("Transmition Refused!");
                                   })
                                 );
                             }
@@ -642,7 +642,7 @@ namespace DataTransfer
                                    new Action(() =>
                                    {
                                        connetionWindow.Close();
-                                       Connection("Please connect dispatch station!");
+                                       ShowFailMessage("Please connect dispatch station!");
                                    })
                                  );
                             }
@@ -653,7 +653,7 @@ namespace DataTransfer
                                   new Action(() =>
                                   {
                                       connetionWindow.Close();
-                                      Connection("Time Out! Please try again!");
+                                      ShowFailMessage("Time Out! Please try again!");
                                   })
                                 );
                             }
@@ -694,8 +694,8 @@ namespace DataTransfer
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
-                                _RadioCount = 0;
-                                Temp = 0;
+                                _TransmitCount = 0;
+                                _lastSampleReadbyte = 0;
                                 ReceiveTransmitSpeed_timer.Close();
                                 SendReceive_Fail();
 
@@ -712,10 +712,10 @@ namespace DataTransfer
                             if (_IsReceiveStop == true)
                             {
                                 ReceiveTransmitSpeed_timer.Close();
-                                _RadioCount = 0;
+                                _TransmitCount = 0;
 
                                 _fileStreamSave.Close();
-                                Temp = 0;
+                                _lastSampleReadbyte = 0;
                                 SendReceive_Fail();
                                 _IsReceiveStop = false;
 
@@ -730,8 +730,8 @@ namespace DataTransfer
                                 // stream closed if it was opened.
                                 if (recvEvent == null)                                                                                     //接收数据包超时处理
                                 {
-                                    _RadioCount = 0;
-                                    Temp = 0;
+                                    _TransmitCount = 0;
+                                    _lastSampleReadbyte = 0;
                                     _timer.Close();
                                     ReceiveTransmitSpeed_timer.Close();
                                     if(_fileStreamSave!=null)
@@ -742,7 +742,7 @@ namespace DataTransfer
                                     Dispatcher.Invoke(DispatcherPriority.Normal,
                                           new Action(() =>
                                           {
-                                              Connection("Time Out! Please try again!");
+                                              ShowFailMessage("Time Out! Please try again!");
                                           })
                                         );
                                 }
@@ -800,13 +800,13 @@ namespace DataTransfer
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
-                                _RadioCount = 0;
+                                _TransmitCount = 0;
                                 _timer.Close();
                                 ReceiveTransmitSpeed_timer.Close();
 
                                 _fileStreamSave.Close();                                                                             //本端接收方关闭文件
                                 SendReceive_Fail();
-                                Temp = 0;
+                                _lastSampleReadbyte = 0;
 
                                 System.Windows.MessageBox.Show("Send Filed!", "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Hand);
                                 _IsTransmit = false;
@@ -819,10 +819,10 @@ namespace DataTransfer
                             // goes out.
                             if (_IsSendStop == true)
                             {
-                                _RadioCount = 0;
+                                _TransmitCount = 0;
                                 SendReceive_Fail();
                                 ReceiveTransmitSpeed_timer.Close();
-                                Temp = 0;
+                                _lastSampleReadbyte = 0;
 
                                 _fileSteramOpen.Close();
                                 _IsSendStop = false;
@@ -834,14 +834,14 @@ namespace DataTransfer
                                 DataSliceAnswer recvEvent = serviceEvent._eventData as DataSliceAnswer;
                                 if (recvEvent == null)                                                                              //若为null则为应答超时处理，关闭文件,销毁计时器，提示用户发送失败
                                 {
-                                    _RadioCount = 0;
+                                    _TransmitCount = 0;
                                     if( _fileSteramOpen!=null)
                                     _fileSteramOpen.Close();
                                     SendReceive_Fail();
                                     ReceiveTransmitSpeed_timer.Close();
 
                                     _IsTransmit = false;
-                                    Temp = 0;
+                                    _lastSampleReadbyte = 0;
                                 }
                                 else
                                 {
@@ -917,13 +917,13 @@ namespace DataTransfer
                         {
                             if (serviceEvent._eventData._result != 0)
                             {
-                                Temp = 0;
+                                _lastSampleReadbyte = 0;
                                 _fileSteramOpen.Close();
                                 ReceiveTransmitSpeed_timer.Close();
 
                                 SendReceive_Success();
                                 _IsTransmit = false;
-                                _RadioCount = 0;
+                                _TransmitCount = 0;
                                 System.Windows.MessageBox.Show("Last Package Send Fail, But the file has been transmited successfully!", "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             }
                         }
@@ -935,7 +935,7 @@ namespace DataTransfer
                             ReceiveTransmitSpeed_timer.Close();
                             _timer.Close();
                             SendReceive_Success();
-                            Temp = 0;
+                            _lastSampleReadbyte = 0;
                             _fileStreamSave.Close();
                             _IsTransmit = false;
 
@@ -948,24 +948,24 @@ namespace DataTransfer
                                      ConnectionWindow_Success();
                                  })
                                );
-                            _RadioCount = 0;
+                            _TransmitCount = 0;
                         }
                         break;
 
                     case OptionCode.DTP_LAST_SLICE_ANSWER:                                                                      //效验整个数据包，完整性处理
                         if (serviceEvent._msgType == ServiceEvent.MessageType.SEND_STATUS)                                         //答应超时
                         {
-                            Temp = 0;
+                            _lastSampleReadbyte = 0;
                             _IsTransmit = false;
                             if (serviceEvent._eventData._result != 0)
                             {
-                                _RadioCount = 0;
+                                _TransmitCount = 0;
                                 System.Windows.MessageBox.Show("Last Answer failed!", "DataTransfer", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             }
                         }
                         else if (serviceEvent._msgType == ServiceEvent.MessageType.ANSWER_OR_REPORT)                                   //收到完整效验请求
                         {
-                            Temp = 0;
+                            _lastSampleReadbyte = 0;
                             SendReceive_Success();
                             _fileSteramOpen.Close();
                             ReceiveTransmitSpeed_timer.Close();
@@ -978,7 +978,7 @@ namespace DataTransfer
                                      ConnectionWindow_Success();
                                  })
                                );
-                            _RadioCount = 0;
+                            _TransmitCount = 0;
                         }
                         break;
 
@@ -988,9 +988,9 @@ namespace DataTransfer
             }
             catch (Exception ex)
             {
-                Temp = 0;
+                _lastSampleReadbyte = 0;
                 _IsTransmit = false;
-                _RadioCount = 0;
+                _TransmitCount = 0;
                 if (_FileResult != null)
                     SendReceive_Fail();
                 ReceiveTransmitSpeed_timer.Close();
@@ -1003,7 +1003,7 @@ namespace DataTransfer
         /// </summary>
         private void SendErrorHandle()
         {
-            _RadioCount = 0;
+            _TransmitCount = 0;
             SendReceive_Fail();
             if( _fileSteramOpen!=null)
             _fileSteramOpen.Close();
@@ -1063,7 +1063,7 @@ namespace DataTransfer
                     if (fs.Length >= 512000)
                     {
                         fs.Close();
-                        Connection("Please choose a file under 500KB!");
+                        ShowFailMessage("Please choose a file under 500KB!");
                         openDailog.FileName = null;
                     }
                     else
@@ -1096,20 +1096,20 @@ namespace DataTransfer
             {
                 if (_channelList.Count == 0)
                 {
-                    Connection("Please connect dispatch station!");
+                    ShowFailMessage("Please connect dispatch station!");
                     return;
                 }
 
                 string path = textbox_FileName.Text;
                 if (path == "")
                 {
-                    Connection("Please select a file!");
+                    ShowFailMessage("Please select a file!");
                     return;
                 }
 
                 if (!File.Exists(path))
                 {
-                    Connection("The file is not exist!");
+                    ShowFailMessage("The file is not exist!");
                     return;
                 }
 
@@ -1135,13 +1135,13 @@ namespace DataTransfer
 
                     if (textbox_TargetID.Text == "")
                     {
-                        Connection("Please input a correct ID!");
+                        ShowFailMessage("Please input a correct ID!");
                         return;
                     }
 
                     // Marks a transfer as started locally, so the DTP_TRANSMIT_REQUEST branch
                     // treats later request events as busy until this is reset.
-                    _RadioCount++;
+                    _TransmitCount++;
                     // The target radio ID is sent as a number. The text box only allows digits in
                     // the range set by LimitTextBoxInput.
                     DataTransmitRequest transmit = new DataTransmitRequest((ushort)fileSize, path.Substring(path.LastIndexOf('\\') + 1), Convert.ToUInt32(textbox_TargetID.Text));
@@ -1189,7 +1189,7 @@ namespace DataTransfer
                     Dispatcher.Invoke(DispatcherPriority.Normal,
                     new Action(() =>
                     {
-                        Connection("You can only transmit a file everytime!");
+                        ShowFailMessage("You can only transmit a file everytime!");
                     })
                   );
                 }
@@ -1282,12 +1282,11 @@ namespace DataTransfer
                 return;
             }
             
-            TimeSpan ts = new TimeSpan();
-            ts = DateTime.Now - _datetime;
+            TimeSpan ts = DateTime.Now - _datetime;
 
             if (ts.Seconds >= 10)
             {
-                _RadioCount = 0;
+                _TransmitCount = 0;
                 _timer.Close();
                 ReceiveTransmitSpeed_timer.Close();
                 _fileStreamSave.Close();        //打开文件关闭
@@ -1295,12 +1294,12 @@ namespace DataTransfer
                 _datetime = new DateTime(0);
 
                 SendReceive_Fail();
-                Temp = 0;
+                _lastSampleReadbyte = 0;
                 _IsTransmit = false;
                 Dispatcher.Invoke(DispatcherPriority.Normal,
                          new Action(() =>
                          {
-                             Connection("Time Out! Please try again!");
+                             ShowFailMessage("Time Out! Please try again!");
                          })
                         );
             }
@@ -1327,12 +1326,12 @@ namespace DataTransfer
                     Dispatcher.Invoke(DispatcherPriority.Normal,
                     new Action(() =>
                     {
-                        Connection("File is transmiting!");
+                        ShowFailMessage("File is transmiting!");
                     })
                   );
                 }
                 else
-                    RadioControlLogList.Remove((FileResultLog)i);
+                    RadioControlLogList.Remove(result);
             }
         }
 
@@ -1346,7 +1345,7 @@ namespace DataTransfer
                 string openFile = RadioControlLogList[Data_GridDTP.SelectedIndex]._filePath;
                 if (!File.Exists(openFile))
                 {     
-                    Connection("The file is not exist!");
+                    ShowFailMessage("The file is not exist!");
                 }
                 else
                 {
@@ -1369,7 +1368,7 @@ namespace DataTransfer
             {
                 if (_channelList.Count == 0)
                 {
-                    Connection("Please connect dispatch station!");
+                    ShowFailMessage("Please connect dispatch station!");
                     return;
                 }
 
@@ -1398,7 +1397,7 @@ namespace DataTransfer
                     string path = RadioControlLogList[Data_GridDTP.SelectedIndex]._filePath;
                     if (!File.Exists(path))
                     {
-                        Connection("The file is not exist!");
+                        ShowFailMessage("The file is not exist!");
                         return;
                     }
 
@@ -1407,7 +1406,7 @@ namespace DataTransfer
                     Receiver_FileLength = fileBytes.Length;
                     block = fileBytes.Length / 448 + 1;
 
-                    _RadioCount++;
+                    _TransmitCount++;
                     Receiver_Readbyte = 0;
 
                     _FileResult = new FileResultLog();
@@ -1437,8 +1436,7 @@ namespace DataTransfer
                     connetionWindow.Show();
                     // The new log entry replaces the failed row at the same index, so the list
                     // order is kept and the row stays selected.
-                    int selectchange = 0;
-                    selectchange = Data_GridDTP.SelectedIndex;
+                    int selectchange = Data_GridDTP.SelectedIndex;
                     RadioControlLogList.RemoveAt(Data_GridDTP.SelectedIndex);
                     RadioControlLogList.Insert(selectchange, _FileResult);
 
@@ -1473,24 +1471,23 @@ namespace DataTransfer
         /// Byte count at the previous speed sample. Reset to 0 whenever a transfer ends, so the
         /// next transfer's first sample starts from zero.
         /// </summary>
-        int Temp=0;
+        int _lastSampleReadbyte=0;
         private void TransmitSpeed_Tick(object source, ElapsedEventArgs e)
         {
             try
             {
                 // The timer fires every 3 s, so the byte delta is divided by 3. Example: 0 → 4480
                 // bytes gives 1493 byte/s.
-                Receiver_TransmitSpeed = (Receiver_Readbyte - Temp)/3;
+                Receiver_TransmitSpeed = (Receiver_Readbyte - _lastSampleReadbyte)/3;
                 // No progress in this interval. Returning here keeps the division below from
                 // dividing by zero and leaves the shown speed and time unchanged.
                 if (Receiver_TransmitSpeed == 0)
                     return;
 
-                Temp = Receiver_Readbyte;
-                int remainSize = 0;
+                _lastSampleReadbyte = Receiver_Readbyte;
                 // Remaining seconds at the current rate. Example: (20000 − 4480) / 1493 = 10,
                 // shown as "10s".
-                remainSize = (int)((Receiver_FileLength - Receiver_Readbyte) / Receiver_TransmitSpeed);
+                int remainSize = (Receiver_FileLength - Receiver_Readbyte) / Receiver_TransmitSpeed;
                 string stringTime;
                 if (remainSize < 0)
                 {
@@ -1563,13 +1560,13 @@ namespace DataTransfer
         {
             if (RadioControlLogList.Count == 0)
             {
-                Connection("Data is null!");
+                ShowFailMessage("Data is null!");
                 return;
             }
 
             if(_IsTransmit)
             {
-                Connection("Please wait for the end of transmiting !");
+                ShowFailMessage("Please wait for the end of transmiting !");
                 return;
             }
 
@@ -1695,8 +1692,7 @@ namespace DataTransfer
         /// </summary>
         private string CheckFileName()
         {
-            string str = LogSavePath.Insert(LogSavePath.LastIndexOf('.'), " " + System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day); ;
-            return str;
+            return LogSavePath.Insert(LogSavePath.LastIndexOf('.'), " " + System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day);
         }
 
         private void Button_ImageHelp(object sender, RoutedEventArgs e)
@@ -1739,14 +1735,14 @@ namespace DataTransfer
         /// Shows a message on the failure panel. Used for every validation and error notice in this
         /// window.
         /// </summary>
-        private void Connection(string _string)
+        private void ShowFailMessage(string message)
         {
             connetionWindow = new ConnectionWindow();
             connetionWindow.Owner = this;
             connetionWindow.Connection_Grid.Visibility = System.Windows.Visibility.Hidden;
             connetionWindow.Success_Grid.Visibility = System.Windows.Visibility.Hidden;
             connetionWindow.Fail_Grid.Visibility = System.Windows.Visibility.Visible;
-            connetionWindow.Label_Fail.Content = _string;
+            connetionWindow.Label_Fail.Content = message;
             connetionWindow.Show();
         }
 
