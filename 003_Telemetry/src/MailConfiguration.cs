@@ -167,7 +167,7 @@ namespace Telemetry.src
         /// something subscribes again.
         /// </summary>
         [field: NonSerialized]
-        private PropertyChangedEventHandler p;
+        private PropertyChangedEventHandler propertyChanged;
         /// <summary>
         /// Delegates are immutable, so each add or remove builds a new list and swaps it in with
         /// CompareExchange. If another thread changed the field between the read and the swap, the
@@ -177,27 +177,27 @@ namespace Telemetry.src
         {
             add
             {
-                PropertyChangedEventHandler p2 = this.p;
-                PropertyChangedEventHandler t;
+                PropertyChangedEventHandler current = this.propertyChanged;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    t = p2;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(t, value);
-                    p2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.p, value2, t);
+                    expected = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
                 }
-                while (p2 != t);
+                while (current != expected);
             }
             remove
             {
-                PropertyChangedEventHandler p2 = this.p;
-                PropertyChangedEventHandler t;
+                PropertyChangedEventHandler current = this.propertyChanged;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    t = p2;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(t, value);
-                    p2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.p, value2, t);
+                    expected = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
                 }
-                while (p2 != t);
+                while (current != expected);
             }
         }
 
@@ -217,7 +217,7 @@ namespace Telemetry.src
         public MailConfiguration DeepClone()
         {
             var configurationClone = (MailConfiguration)this.MemberwiseClone();
-            configurationClone.p = null;
+            configurationClone.propertyChanged = null;
             // A null list stays null in the copy.
             if (this.toAddresses != null)
                 configurationClone.toAddresses = new List<string>(this.toAddresses);
@@ -234,8 +234,8 @@ namespace Telemetry.src
         /// </summary>
         private void OnPropertyChanged(string info)
         {
-            if (this.p != null)
-                p(this, new PropertyChangedEventArgs(info));
+            if (this.propertyChanged != null)
+                propertyChanged(this, new PropertyChangedEventArgs(info));
         }
 
     }

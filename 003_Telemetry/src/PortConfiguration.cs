@@ -167,7 +167,7 @@ namespace Telemetry.src
         /// something subscribes again.
         /// </summary>
         [field: NonSerialized]
-        private PropertyChangedEventHandler q;
+        private PropertyChangedEventHandler propertyChanged;
         /// <summary>
         /// Lock-free add and remove. CompareExchange swaps in the new combined delegate only if the
         /// field still holds the one read, and the loop retries otherwise, so concurrent
@@ -177,27 +177,27 @@ namespace Telemetry.src
         {
             add
             {
-                PropertyChangedEventHandler q2 = this.q;
-                PropertyChangedEventHandler t;
+                PropertyChangedEventHandler current = this.propertyChanged;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    t = q2;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(t, value);
-                    q2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.q, value2, t);
+                    expected = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
                 }
-                while (q2 != t);
+                while (current != expected);
             }
             remove
             {
-                PropertyChangedEventHandler q2 = this.q;
-                PropertyChangedEventHandler t;
+                PropertyChangedEventHandler current = this.propertyChanged;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    t = q2;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(t, value);
-                    q2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.q, value2, t);
+                    expected = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
                 }
-                while (q2 != t);
+                while (current != expected);
             }
         }
 
@@ -217,7 +217,7 @@ namespace Telemetry.src
         public PortConfiguration DeepClone()
         {
             var configurationClone = (PortConfiguration)this.MemberwiseClone();
-            configurationClone.q = null;
+            configurationClone.propertyChanged = null;
             return configurationClone;
         }
 
@@ -232,8 +232,8 @@ namespace Telemetry.src
         /// </summary>
         private void OnPropertyChanged(string info)
         {
-            if (this.q != null)
-                q(this, new PropertyChangedEventArgs(info));
+            if (this.propertyChanged != null)
+                propertyChanged(this, new PropertyChangedEventArgs(info));
         }
     }
 }

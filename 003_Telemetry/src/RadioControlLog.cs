@@ -157,7 +157,7 @@ namespace Telemetry.src
         }
 
         [field: NonSerialized]
-        private PropertyChangedEventHandler r;
+        private PropertyChangedEventHandler propertyChanged;
         /// <summary>
         /// Lock-free add and remove. CompareExchange installs the combined delegate only if the
         /// field is unchanged since it was read, and the loop retries otherwise.
@@ -166,27 +166,27 @@ namespace Telemetry.src
         {
             add
             {
-                PropertyChangedEventHandler r2 = this.r;
-                PropertyChangedEventHandler t;
+                PropertyChangedEventHandler current = this.propertyChanged;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    t = r2;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(t, value);
-                    r2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.r, value2, t);
+                    expected = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
                 }
-                while (r2 != t);
+                while (current != expected);
             }
             remove
             {
-                PropertyChangedEventHandler r2 = this.r;
-                PropertyChangedEventHandler t;
+                PropertyChangedEventHandler current = this.propertyChanged;
+                PropertyChangedEventHandler expected;
                 do
                 {
-                    t = r2;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(t, value);
-                    r2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.r, value2, t);
+                    expected = current;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
                 }
-                while (r2 != t);
+                while (current != expected);
             }
         }
         /// <summary>
@@ -195,8 +195,8 @@ namespace Telemetry.src
         /// </summary>
         public void OnPropertyChanged(string value)
         {
-            if (this.r != null)
-                this.r(this, new PropertyChangedEventArgs(value));
+            if (this.propertyChanged != null)
+                this.propertyChanged(this, new PropertyChangedEventArgs(value));
         }
     }
 }
