@@ -102,12 +102,12 @@ namespace Telemetry
                                 // compared exactly with no trimming, so a space around '=' leaves
                                 // the key unmatched.
                                 string[] sArray = line.Split('=');
-                                int tmp = 0;
+                                int port;
                                 // A line whose value is not an integer is skipped, and that port
                                 // keeps its existing value.
-                                if (int.TryParse(sArray[1], out tmp))
+                                if (int.TryParse(sArray[1], out port))
                                 {
-                                    this.FillPortConfiguration(sArray[0], int.Parse(sArray[1]));
+                                    this.FillPortConfiguration(sArray[0], port);
                                 }
                               
                             }

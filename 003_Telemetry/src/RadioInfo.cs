@@ -82,7 +82,7 @@ namespace Telemetry.src
         {
             // Replacing the collection raises a change so bound lists pick up the new instance.
             set { radioInfoCollection = value; OnPropertyChanged("RadioInfoCollection"); }
-            get { try { return this.radioInfoCollection; } catch (Exception) { } return radioInfoCollection; }
+            get { return this.radioInfoCollection; }
         }
         public RadioTypeEnum RadioType
         {

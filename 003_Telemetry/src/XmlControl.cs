@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.IO;
 
-using Telemetry.src;
 using DataTransfer.src;
 namespace Telemetry.src
 {
@@ -69,8 +68,8 @@ namespace Telemetry.src
                     RadioTypeEnum radioType = (RadioTypeEnum)int.Parse(radioElement.GetAttribute("RadioType"));
                     // Only the exact text "True", as written by bool.ToString() in AddRadioInfo,
                     // counts as true. Any other value, or a missing attribute, gives false.
-                    bool isAdded = radioElement.GetAttribute("IsAdded") == "True" ? true : false;
-                    bool isRadioSelected = radioElement.GetAttribute("IsRadioSelected") == "True" ? true : false;
+                    bool isAdded = radioElement.GetAttribute("IsAdded") == "True";
+                    bool isRadioSelected = radioElement.GetAttribute("IsRadioSelected") == "True";
 
                     //创建RadioInfo对象
                     RadioInfo radioInfo = new RadioInfo(radioType);
