@@ -247,8 +247,7 @@ namespace TMS
         private void Init()
         {
             datePicker.SelectedDate = DateTime.Now;
-            DateTime dtTimeMinute = DateTime.Now;
-            dtTimeMinute = dtTimeMinute.AddMinutes(1);
+            DateTime dtTimeMinute = DateTime.Now.AddMinutes(1);
             textBoxHour.Text = dtTimeMinute.Hour.ToString();
             textBoxMinute.Text = dtTimeMinute.Minute.ToString();
         }
@@ -477,15 +476,15 @@ namespace TMS
                     return;
                 }
                 //When the channel created , return vaild parameter
-                Channel channelList = new Channel();
-                channelList.channelID = cc._channelID;
-                channelList.deviceID = cc._deviceID;
-                channelList.ip = cc._channelIP;
-                channelList.soltID = cc._soltID;
-                channelList.isPlaySound = false;
-                channelList.channelType = cc._channelType;
+                Channel channel = new Channel();
+                channel.channelID = cc._channelID;
+                channel.deviceID = cc._deviceID;
+                channel.ip = cc._channelIP;
+                channel.soltID = cc._soltID;
+                channel.isPlaySound = false;
+                channel.channelType = cc._channelType;
 
-                if (channelList.channelType == ChannelChangedReport.ChannelType.UART_TO_IP)
+                if (channel.channelType == ChannelChangedReport.ChannelType.UART_TO_IP)
                 {
                     _connectionType = ConnectionType.UART_TO_IP;
                 }
@@ -496,10 +495,10 @@ namespace TMS
 
                 this.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(delegate
                 {
-                    _channelList.Add(channelList);
-                    _dispatchStationName = channelList.deviceID.ToString();
+                    _channelList.Add(channel);
+                    _dispatchStationName = channel.deviceID.ToString();
                     // Zero is passed as the heartbeat interval for this channel.
-                    _rentanix.SetHeardBeatInterval(channelList.channelID, 0);
+                    _rentanix.SetHeardBeatInterval(channel.channelID, 0);
 
                     // A null sender makes the slot combo rebuild its list and pick slot 1 for IP
                     // channels.
@@ -507,7 +506,7 @@ namespace TMS
                     if (_connectionType == ConnectionType.USB)
                     {
                         textBoxDispatchID.Text = _dispatchStationName;
-                        textBlockConnection.Text = "Device:  " + channelList.deviceID + "  is connected!";
+                        textBlockConnection.Text = "Device:  " + channel.deviceID + "  is connected!";
 
                     }
 
@@ -597,8 +596,7 @@ namespace TMS
                     return;
                 }
                 //Judge the current opcode
-                object[] obj = { DateTime.Now.ToString(), "    ", serviceEvent._opcode, "     retult: ", serviceEvent._eventData._result };
-                Console.WriteLine(string.Concat(obj));
+                Console.WriteLine(DateTime.Now.ToString() + "    " + serviceEvent._opcode + "     retult: " + serviceEvent._eventData._result);
                 OptionCode opcode = serviceEvent._opcode;
                 switch (opcode)
                 {
@@ -767,8 +765,7 @@ namespace TMS
                 }
                 this._isMessaging = false;
                 MessageInfo message = this._messageInfoDict[serviceEvent._requestID];
-                string result = (serviceEvent._eventData._result == 0) ? "success" : "failure";
-                message.Result = result;
+                message.Result = (serviceEvent._eventData._result == 0) ? "success" : "failure";
 
                 this.dataGridMessageList.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
                 {
@@ -1562,9 +1559,9 @@ namespace TMS
         {
             try
             {
-                if (!Directory.Exists(@"C:" + "\\ProgramData" + "\\RENTANIXLog"))
+                if (!Directory.Exists(@"C:\ProgramData\RENTANIXLog"))
                 {
-                    Directory.CreateDirectory(@"C:" + "\\ProgramData" + "\\RENTANIXLog");
+                    Directory.CreateDirectory(@"C:\ProgramData\RENTANIXLog");
                 }
             }
             catch (Exception)
@@ -1769,9 +1766,7 @@ namespace TMS
         /// <returns></returns>
         private MessageType ChangeMessageType(DorraRo.OptionCode opcode)
         {
-            DorraRo.OptionCode code;
-            code = opcode;
-            switch (code)
+            switch (opcode)
             {
                 case DorraRo.OptionCode.TMP_PRIVATE_NEED_ACK_REQUEST:
                 case DorraRo.OptionCode.TMS_LARGE_MSG_REQUEST:
@@ -1917,14 +1912,14 @@ namespace TMS
                     }
                     Channel ch = SelectChannel(this.comboBoxSlotID.SelectedIndex);
                     _dispatchStationID = ch.channelID;
-                    tBDispatchID.ToolTip = "Channel IP:" + numberToIp(uint.Parse(ch.ip.ToString())) + "\nChannel Type: " + ch.channelType;
+                    tBDispatchID.ToolTip = "Channel IP:" + numberToIp(ch.ip) + "\nChannel Type: " + ch.channelType;
                 }
                 else
                 {
                     this.textBlockSlotID.Visibility = Visibility.Hidden;
                     this.comboBoxSlotID.Visibility = Visibility.Hidden;
                     this._dispatchStationID = this._channelList[0].channelID;
-                    tBDispatchID.ToolTip = "Channel IP:" + numberToIp(uint.Parse(_channelList[0].ip.ToString()))+"\nChannel Type: "+_channelList[0].channelType;
+                    tBDispatchID.ToolTip = "Channel IP:" + numberToIp(_channelList[0].ip)+"\nChannel Type: "+_channelList[0].channelType;
                 }
             }
             catch (Exception)
@@ -1937,27 +1932,24 @@ namespace TMS
         /// <returns></returns>
         private Channel SelectChannel(int selectIndex)
         {
-            Channel channel;
             if (selectIndex == 0)
             {
-                foreach (Channel channelList in _channelList)
+                foreach (Channel channel in _channelList)
                 {
                     // Slot IDs are compared as text. Combo index 0 maps to slot 1 and any other
                     // index to slot 2. If no match is found, the first channel is used.
-                    if (channelList.soltID.ToString() == "1")
+                    if (channel.soltID.ToString() == "1")
                     {
-                        channel = channelList;
                         return channel;
                     }
                 }
             }
             else
             {
-                foreach (Channel channelList in _channelList)
+                foreach (Channel channel in _channelList)
                 {
-                    if (channelList.soltID.ToString() == "2")
+                    if (channel.soltID.ToString() == "2")
                     {
-                        channel = channelList;
                         return channel;
                     }
                 }
@@ -2179,30 +2171,30 @@ namespace TMS
 
                         this.labelGroupCall.Content = "";
                         //Send the call request
-                        CallRequest id = new CallRequest();
-                        id._callType = callType;
-                        if (id._callType == CallType.PRIVATE)
+                        CallRequest callRequest = new CallRequest();
+                        callRequest._callType = callType;
+                        if (callRequest._callType == CallType.PRIVATE)
                         {
                             if (PrivateContactNameList.ContainsKey(comboBoxRadioIDTMS.Text))
                             {
-                                id._targetID = (uint)PrivateContactNameList[comboBoxRadioIDTMS.Text];
+                                callRequest._targetID = (uint)PrivateContactNameList[comboBoxRadioIDTMS.Text];
                             }
                         }
-                        else if (id._callType == CallType.GROUP)
+                        else if (callRequest._callType == CallType.GROUP)
                         {
                             if (GroupContactNameList.ContainsKey(comboBoxGroupIDTMS.Text))
                             {
-                                id._targetID = (uint)GroupContactNameList[comboBoxGroupIDTMS.Text];
+                                callRequest._targetID = (uint)GroupContactNameList[comboBoxGroupIDTMS.Text];
                             }
                         }
                         else
                         {
                             // 0xFFFFFF is the 24-bit all-ones ID used as the All Call target.
-                            id._targetID = 0xFFFFFF;
+                            callRequest._targetID = 0xFFFFFF;
                         }
-                        int testNum = _rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(id, DorraRo.OptionCode.RCP_CALL_REQUEST, _dispatchStationID);
+                        int requestID = _rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(callRequest, DorraRo.OptionCode.RCP_CALL_REQUEST, _dispatchStationID);
 
-                        Console.WriteLine(DateTime.Now.ToString() + "    RCP_CALL_REQUEST  requestID:  " + testNum);
+                        Console.WriteLine(DateTime.Now.ToString() + "    RCP_CALL_REQUEST  requestID:  " + requestID);
                     }//Release PTT
                     else
                     {
@@ -2240,8 +2232,8 @@ namespace TMS
             button._button = buttons;
             button._operation = operation;
 
-            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(button, DorraRo.OptionCode.RCP_BUTTON_OPERATION_REQUEST, _dispatchStationID);
-            Console.WriteLine(DateTime.Now.ToString() + "    RCP_BUTTON_OPERATION_REQUEST:  " + operation.ToString() + "    requestID:  " + testNum);
+            int requestID = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(button, DorraRo.OptionCode.RCP_BUTTON_OPERATION_REQUEST, _dispatchStationID);
+            Console.WriteLine(DateTime.Now.ToString() + "    RCP_BUTTON_OPERATION_REQUEST:  " + operation.ToString() + "    requestID:  " + requestID);
 
         }
 
@@ -2339,11 +2331,11 @@ namespace TMS
         #region 用户界面
         private void ConfigPCMU()
         {
-            ConfigRTPTypeRequest msg_1 = new ConfigRTPTypeRequest();
-            msg_1._configtype = ConfigRTPTypeEnum.RTP_PCMU;
+            ConfigRTPTypeRequest rtpTypeRequest = new ConfigRTPTypeRequest();
+            rtpTypeRequest._configtype = ConfigRTPTypeEnum.RTP_PCMU;
 
-            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg_1, DorraRo.OptionCode.RCP_CONFIG_RTPTYPE_REQUEST, _dispatchStationID);
-            Console.WriteLine(DateTime.Now.ToString() + "    ConfigPCMU:  " + testNum);
+            int requestID = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(rtpTypeRequest, DorraRo.OptionCode.RCP_CONFIG_RTPTYPE_REQUEST, _dispatchStationID);
+            Console.WriteLine(DateTime.Now.ToString() + "    ConfigPCMU:  " + requestID);
 
         }
 
@@ -2384,9 +2376,9 @@ namespace TMS
                     msg._route = OB_ROUTE.ROUTE_PC;
                     break;
             }
-            int testNum = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg, DorraRo.OptionCode.RCP_DigitalVoiceRoutingSwitchRequest, _dispatchStationID);
+            int requestID = this._rentanix.GetService(DorraRo.ServiceType.RCP).SendCommand(msg, DorraRo.OptionCode.RCP_DigitalVoiceRoutingSwitchRequest, _dispatchStationID);
 
-            Console.WriteLine(DateTime.Now.ToString() + "    InitUartToIPChannel() requestID:  " + testNum);
+            Console.WriteLine(DateTime.Now.ToString() + "    InitUartToIPChannel() requestID:  " + requestID);
         }
 
         /// <summary>
@@ -2397,7 +2389,7 @@ namespace TMS
         {
             for (int i = 0; i < _channelList.Count; i++)
             {
-                uint channelID = (uint)_channelList[i].channelID;
+                uint channelID = _channelList[i].channelID;
                 Channel channel = _channelList[i];
                 // Channel is a struct, so this changes a copy only. The isPlaySound flag in
                 // _channelList is never updated.
@@ -2407,11 +2399,11 @@ namespace TMS
                 {
                     // Zero starts channel sound and 0xFFFFFFFF stops it. The values follow the
                     // sound controller's convention as used here.
-                    _rentanix.GetSoundController().PlayChannelSound(channelID, unchecked((uint)0), unchecked((uint)0));
+                    _rentanix.GetSoundController().PlayChannelSound(channelID, 0, 0);
                 }
                 else
                 {
-                    _rentanix.GetSoundController().PlayChannelSound(channelID, unchecked((uint)-1), unchecked((uint)-1));
+                    _rentanix.GetSoundController().PlayChannelSound(channelID, 0xFFFFFFFF, 0xFFFFFFFF);
                 }
             }
             ADKRTPDataReceived rtpCB = new ADKRTPDataReceived(rtpCallback);
