@@ -27,7 +27,7 @@ namespace TMS
         /// Snapshot of the grid taken on open and after each save; IsModify compares the live list
         /// against it row by row.
         /// </summary>
-        ObservableCollection<ContactInfo> _contactList_New = new ObservableCollection<ContactInfo>();
+        ObservableCollection<ContactInfo> _contactListSnapshot = new ObservableCollection<ContactInfo>();
         
         ObservableCollection<string> _msgTypes = new ObservableCollection<string>();
         const string CONTACT_PRIVATE = "Private";
@@ -52,11 +52,11 @@ namespace TMS
             {
                 // Copies are field by field so later grid edits to the live rows do not also
                 // change the snapshot.
-                ContactInfo contact_New = new ContactInfo();
-                contact_New.ContactType = item.ContactType;
-                contact_New.ContactID = item.ContactID;
-                contact_New.ContactAlias = item.ContactAlias;
-                _contactList_New.Add(contact_New);
+                ContactInfo contactCopy = new ContactInfo();
+                contactCopy.ContactType = item.ContactType;
+                contactCopy.ContactID = item.ContactID;
+                contactCopy.ContactAlias = item.ContactAlias;
+                _contactListSnapshot.Add(contactCopy);
             }
             _listCount = _contactList.Count;
         }
@@ -82,30 +82,30 @@ namespace TMS
             try
             {
                 //将私人contact添加到contactList中
-                foreach (KeyValuePair<int, string> temp in MainWindow.PrivateContactIDList)
+                foreach (KeyValuePair<int, string> entry in MainWindow.PrivateContactIDList)
                 {
                     ContactInfo contact = new ContactInfo();
-                    contact.ContactID = temp.Key;
-                    contact.ContactAlias = temp.Value;
+                    contact.ContactID = entry.Key;
+                    contact.ContactAlias = entry.Value;
                     contact.ContactType = CONTACT_PRIVATE;
 
                     _contactList.Add(contact);
                     // Dictionary.Add throws on a repeated key or alias; the catch below then stops
                     // loading, leaving the remaining contacts out of the grid.
-                    _dicPrivateID.Add(temp.Key, temp.Value);
-                    _dicPrivateAlias.Add(temp.Value, temp.Key);
+                    _dicPrivateID.Add(entry.Key, entry.Value);
+                    _dicPrivateAlias.Add(entry.Value, entry.Key);
                 }
                 //将组contact添加到contactList中
-                foreach (KeyValuePair<int, string> temp in MainWindow.GroupContactIDList)
+                foreach (KeyValuePair<int, string> entry in MainWindow.GroupContactIDList)
                 {
                     ContactInfo contact = new ContactInfo();
-                    contact.ContactID = temp.Key;
-                    contact.ContactAlias = temp.Value;
+                    contact.ContactID = entry.Key;
+                    contact.ContactAlias = entry.Value;
                     contact.ContactType = CONTACT_GROUP;
 
                     _contactList.Add(contact);
-                    _dicGroupID.Add(temp.Key, temp.Value);
-                    _dicGroupAlias.Add(temp.Value, temp.Key);
+                    _dicGroupID.Add(entry.Key, entry.Value);
+                    _dicGroupAlias.Add(entry.Value, entry.Key);
                 }
             }
             catch (Exception ex)
@@ -143,9 +143,9 @@ namespace TMS
                     {
                         // IDs above 50 cannot collide with the auto-assigned range and are skipped
                         // so they do not overrun the array.
-                        if (Convert.ToInt32(tempcontact.ContactID) <= 50)
+                        if (tempcontact.ContactID <= 50)
                         {
-                            contactIDArray[Convert.ToInt32(tempcontact.ContactID)] = 1;
+                            contactIDArray[tempcontact.ContactID] = 1;
                         }
                     }
                     for (int i = 1; i <= 50; i++)
@@ -238,14 +238,14 @@ namespace TMS
                 {
                     // After a successful save the snapshot and count are reset so the grid is
                     // treated as unchanged from here on.
-                    _contactList_New.Clear();
+                    _contactListSnapshot.Clear();
                     foreach (ContactInfo contact in _contactList)
                     {
-                        ContactInfo contact_New = new ContactInfo();
-                        contact_New.ContactType = contact.ContactType;
-                        contact_New.ContactID = contact.ContactID;
-                        contact_New.ContactAlias = contact.ContactAlias;
-                        _contactList_New.Add(contact_New);
+                        ContactInfo contactCopy = new ContactInfo();
+                        contactCopy.ContactType = contact.ContactType;
+                        contactCopy.ContactID = contact.ContactID;
+                        contactCopy.ContactAlias = contact.ContactAlias;
+                        _contactListSnapshot.Add(contactCopy);
                     }
                     _listCount = _contactList.Count;
                     ClearContact();
@@ -565,7 +565,7 @@ namespace TMS
         {
             //true：已修改
             //false：未修改
-            if (_contactList.Count != _contactList_New.Count)
+            if (_contactList.Count != _contactListSnapshot.Count)
             {
                 return true;
             }
@@ -573,7 +573,7 @@ namespace TMS
             {
                 // Rows are compared by position, so reordering with the same contents also counts
                 // as a change.
-                if ((_contactList[i].ContactType != _contactList_New[i].ContactType) || (_contactList[i].ContactID != _contactList_New[i].ContactID) || (_contactList[i].ContactAlias != _contactList_New[i].ContactAlias))
+                if ((_contactList[i].ContactType != _contactListSnapshot[i].ContactType) || (_contactList[i].ContactID != _contactListSnapshot[i].ContactID) || (_contactList[i].ContactAlias != _contactListSnapshot[i].ContactAlias))
                 {
                     return true;
                 }

@@ -8,7 +8,7 @@ namespace TMS
 {
     public class UtilTools
     {
-        static string _contactId = "1";
+        static string _defaultRangeValue = "1";
         static string tempInput;
         static string tempText = "100";
         /// <summary>
@@ -29,13 +29,13 @@ namespace TMS
                 int temp = int.Parse(textbox.Text);
                 if ((temp < min) || (temp > max))
                 {
-                    textbox.Text = textbox.Tag as string ?? _contactId;
+                    textbox.Text = textbox.Tag as string ?? _defaultRangeValue;
                 }
                 textbox.Tag = textbox.Text;
             }
             catch (Exception ex)
             {
-                textbox.Text = textbox.Tag as string ?? _contactId;
+                textbox.Text = textbox.Tag as string ?? _defaultRangeValue;
             }
         }
 
