@@ -33,12 +33,12 @@ namespace DataTransfer
         /// Expected total bytes of the running transfer. On receive this is the KB size × 1024, on
         /// send the exact file length.
         /// </summary>
-        public int Receiver_FileLength = 0;
+        public int Transfer_FileLength = 0;
         /// <summary>
         /// Bytes moved so far in the running transfer. Read by the speed timer on another thread.
         /// </summary>
-        public int Receiver_Readbyte = 0;
-        public int Receiver_TransmitSpeed = 0;
+        public int Transfer_Readbyte = 0;
+        public int Transfer_Speed = 0;
         public string _filepath = null;
         public bool _IsStart = false;
         public bool _IsSendStop = false;
@@ -387,7 +387,7 @@ namespace DataTransfer
         /// <summary>
         /// Handles every data-transfer event from the RENTANIX service, for both sending and receiving.
         /// Only one transfer runs at a time, and its state lives in the shared fields (_FileResult,
-        /// the two file streams, Receiver_Readbyte, the timers). UI objects are only touched
+        /// the two file streams, Transfer_Readbyte, the timers). UI objects are only touched
         /// through Dispatcher.Invoke. Every branch that ends a transfer must reset _IsTransmit,
         /// _TransmitCount and _lastSampleReadbyte, and must mark _FileResult as succeeded or failed.
         /// Otherwise Send and Export stay blocked and the next speed sample starts from a stale
@@ -556,9 +556,9 @@ namespace DataTransfer
                                             // 3072 bytes and block = 3072 / 448 = 6. Progress can
                                             // therefore pass 100%, and the percent text is capped
                                             // at "100%" further down.
-                                            Receiver_FileLength = recvEvent._fileSize * 1024;
-                                            Receiver_Readbyte = 0;
-                                            block = Receiver_FileLength / 448;
+                                            Transfer_FileLength = recvEvent._fileSize * 1024;
+                                            Transfer_Readbyte = 0;
+                                            block = Transfer_FileLength / 448;
 
                                             Dispatcher.Invoke(DispatcherPriority.Normal,
                                                new Action(() =>
@@ -681,7 +681,7 @@ namespace DataTransfer
                                 byte[] readBytes = new byte[448];
                                 int result = _fileSteramOpen.Read(readBytes, 0, 448);
                                 Array.Resize(ref readBytes, result);
-                                Receiver_Readbyte = Receiver_Readbyte + result;
+                                Transfer_Readbyte = Transfer_Readbyte + result;
 
                                 DataSliceTransmitRequest transmit = new DataSliceTransmitRequest(0, readBytes, serviceEvent._remoteIP);
                                 _rentanix.GetService(ServiceType.DTP).SendCommand(transmit, OptionCode.DTP_SLICE_TRANSMIT_REQUEST, serviceEvent._channelID);
@@ -754,7 +754,7 @@ namespace DataTransfer
                                     _rentanix.GetService(ServiceType.DTP).SendCommand(answer, OptionCode.DTP_SLICE_TRANSMIT_ANSWER, serviceEvent._channelID);
 
                                     _fileStreamSave.Write(recvEvent._content, 0, recvEvent._content.Length);
-                                    Receiver_Readbyte = Receiver_Readbyte + recvEvent._content.Length;
+                                    Transfer_Readbyte = Transfer_Readbyte + recvEvent._content.Length;
 
                                     // The speed timer is started by the first slice only. _IsStart
                                     // is cleared whenever a new transfer is accepted or begins
@@ -775,7 +775,7 @@ namespace DataTransfer
                                         {
                                             // Example: 896 bytes received of an expected 3072
                                             // gives 896 × 100 / 3072 = 29%.
-                                            _FileResult._progressValue = Receiver_Readbyte * 100 / Receiver_FileLength;
+                                            _FileResult._progressValue = Transfer_Readbyte * 100 / Transfer_FileLength;
                                             if (_FileResult._progressValue >= 100)
                                             {
                                                 _FileResult._percent = "100%";
@@ -848,7 +848,7 @@ namespace DataTransfer
                                     byte[] readBytes = new byte[448];
                                     int result = _fileSteramOpen.Read(readBytes, 0, 448);
                                     Array.Resize(ref readBytes, result);
-                                    Receiver_Readbyte = Receiver_Readbyte + result;
+                                    Transfer_Readbyte = Transfer_Readbyte + result;
 
                                     if (_IsStart == false)
                                     {
@@ -889,7 +889,7 @@ namespace DataTransfer
                                         {
                                             // Sender progress uses the exact byte count of the
                                             // file. Example: 896 × 100 / 2000 = 44%.
-                                            _FileResult._progressValue = Receiver_Readbyte * 100 / FileSize;
+                                            _FileResult._progressValue = Transfer_Readbyte * 100 / FileSize;
                                             if (_FileResult._progressValue >= 100)
                                             {
                                                 _FileResult._percent = "100%";
@@ -1150,7 +1150,7 @@ namespace DataTransfer
                     // Kept open for the whole send. Slices are read from it one acknowledgement at
                     // a time, and the end-of-transfer branches close it.
                     _fileSteramOpen = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    Receiver_Readbyte = 0;
+                    Transfer_Readbyte = 0;
                     // Example: a 1000-byte file gives 1000 / 448 + 1 = 3 blocks. The slice events
                     // use this for the first progress step.
                     block = fileBytes.Length / 448 + 1;
@@ -1162,7 +1162,7 @@ namespace DataTransfer
                     _FileResult._fileSize = fileSize.ToString() + "KB";
                     // On the sending side this holds the exact byte length, which
                     // TransmitSpeed_Tick uses for the remaining time.
-                    Receiver_FileLength = fileBytes.Length;
+                    Transfer_FileLength = fileBytes.Length;
                     _FileResult._type = SomeMethods.Type_Send;
                     _FileResult._fileName = path.Substring(path.LastIndexOf('\\') + 1);
                     _FileResult._progressValue = 0;
@@ -1403,11 +1403,11 @@ namespace DataTransfer
 
                     byte[] fileBytes = File.ReadAllBytes(path);
                     FileSize = fileBytes.Length;
-                    Receiver_FileLength = fileBytes.Length;
+                    Transfer_FileLength = fileBytes.Length;
                     block = fileBytes.Length / 448 + 1;
 
                     _TransmitCount++;
-                    Receiver_Readbyte = 0;
+                    Transfer_Readbyte = 0;
 
                     _FileResult = new FileResultLog();
 
@@ -1478,16 +1478,16 @@ namespace DataTransfer
             {
                 // The timer fires every 3 s, so the byte delta is divided by 3. Example: 0 → 4480
                 // bytes gives 1493 byte/s.
-                Receiver_TransmitSpeed = (Receiver_Readbyte - _lastSampleReadbyte)/3;
+                Transfer_Speed = (Transfer_Readbyte - _lastSampleReadbyte)/3;
                 // No progress in this interval. Returning here keeps the division below from
                 // dividing by zero and leaves the shown speed and time unchanged.
-                if (Receiver_TransmitSpeed == 0)
+                if (Transfer_Speed == 0)
                     return;
 
-                _lastSampleReadbyte = Receiver_Readbyte;
+                _lastSampleReadbyte = Transfer_Readbyte;
                 // Remaining seconds at the current rate. Example: (20000 − 4480) / 1493 = 10,
                 // shown as "10s".
-                int remainSize = (Receiver_FileLength - Receiver_Readbyte) / Receiver_TransmitSpeed;
+                int remainSize = (Transfer_FileLength - Transfer_Readbyte) / Transfer_Speed;
                 string stringTime;
                 if (remainSize < 0)
                 {
@@ -1516,7 +1516,7 @@ namespace DataTransfer
                         new Action(() =>
                         {
                             _FileResult._remainTime = stringTime;
-                            _FileResult._speed = Receiver_TransmitSpeed.ToString() + "byte/s";
+                            _FileResult._speed = Transfer_Speed.ToString() + "byte/s";
                         })
                        );
             }
